@@ -40,7 +40,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
         this.usingCom = eUsingCom.main;
     }
 
-	public void ButtonSE(int NoOfSE)
+	public void ButtonSE(int NoOfSE = 0)
 	{
 		AudioClip SEsource = MenuSE[NoOfSE];
 		SEAudioSource.PlayOneShot(SEsource);

@@ -60,7 +60,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
     public enum eTouchStatus { None, Idle }
     public eTouchStatus touchState = eTouchStatus.None;
     private bool LoadGameFadeTime;
-    public enum eElevatorStatus { _1_4_, _1_4_5, _1_4_B1, _1_4_6_BI, _1_4_5_6_BI }
+    public enum eElevatorStatus { _1_4, _1_4_5, _1_4_B1, _1_4_6_BI, _1_4_5_6_BI }
     public eElevatorStatus elevatorState;
 
     /// <summary>
@@ -1711,7 +1711,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
         DataManager.LoadData.LastElevatorState = i;
         if (i == 0)
         {
-            elevatorState = eElevatorStatus._1_4_;
+            elevatorState = eElevatorStatus._1_4;
         }
         else if (i == 1)
         {

@@ -116,6 +116,8 @@ public class StartManager : SingletonMonoBehaviour<StartManager> {
 			ConstUtil.LocalizeText.AR();
 		}else if( DataManager.LoadDataOnDLC.Language == "TR" ){
 			ConstUtil.LocalizeText.TR();
+		}else if( DataManager.LoadDataOnDLC.Language == "ID" ){
+			ConstUtil.LocalizeText.ID();
 		}else{
 			ConstUtil.LocalizeText.EN();
 		}
