@@ -112,7 +112,7 @@ public class GameTests : StoryTest
         Assert.Equal("「……ここは、古井戸？」", Said(Talk.normalPanel));
         GameHost.Touch(960, 540); Wait(0.1f);
         Assert.Contains("<color=#FFFFFF00>", Said(Talk.normalPanel));
-        Wait(1f);
+        GameHost.Touch(960, 540); Wait(0.1f);   // a tap completes the streaming line
         Assert.Equal("「頭がぼんやりする。」", Said(Talk.normalPanel));
         GameHost.Touch(960, 540); Wait(0.1f);   // the next talk: a monologue
         Assert.False(Talk.normalPanel.activeSelf);

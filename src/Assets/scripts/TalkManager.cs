@@ -243,6 +243,7 @@ public class TalkManager : SingletonMonoBehaviour<TalkManager>
         //まだ表示するTextが残っていたら次のTextを表示する
         else if (currentLine < scenarios.Length - 1) {
             BalloonCallBackMethod = () => {
+                state = eStatus.Stream;
                 SetNextLine();
                 StartCoroutine(ProgressiveViewSentence());
             };
