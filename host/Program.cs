@@ -6,7 +6,8 @@
 //   wait <seconds>                      lets game time pass
 //   show                                what the screen holds
 //   quit
-// Options: --platform Android|IPhonePlayer|... (default Android), --data <folder> (default a folder of its own).
+// Options: --platform Android|IPhonePlayer|... (default Android), --data <folder> (default a folder of its own),
+// --network off (the device has no connection).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -94,6 +95,8 @@ public static class GameHost
                 .Concat(a.triggers.Count > 0 ? new[] { "last trigger " + a.triggers.Last() } : new string[0]).ToList();
             if (ps.Count > 0) sb.AppendLine("  " + PathOf(a.gameObject) + ": " + string.Join(", ", ps));
         }
+        var playing = all.OfType<AudioSource>().Where(a => a.isPlaying && a.clip != null).Select(a => a.clip.name + " (" + a.volume.ToString("0.0") + ")").ToList();
+        if (playing.Count > 0) sb.AppendLine("audio: " + string.Join(", ", playing));
         var map = Find("MapManager") as MapManager;
         if (map != null && map.layer != null)
         {
@@ -145,6 +148,7 @@ public static class Program
         {
             if (args[i] == "--platform") platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), args[i + 1]);
             else if (args[i] == "--data") data = args[i + 1];
+            else if (args[i] == "--network" && args[i + 1] == "off") Application.internetReachability = NetworkReachability.NotReachable;
         }
         Console.WriteLine("data folder: " + data);
         GameHost.Start(data, platform);
