@@ -1185,6 +1185,7 @@ public class StartManager : SingletonMonoBehaviour<StartManager> {
 	public void ChangeLanguage( string val = "EN" ) {
 		SingletonMonoBehaviour<SoundManager>.Instance.ButtonSE(1);
 		DataManager.LoadDataOnDLC.Language = val;
+		DataManager.SaveCurrentData();
 		CurrentState.ContinueMusic = false;
 		StartCoroutine( ClearGameCoroutine() );
 	}
