@@ -1,0 +1,308 @@
+using System.IO;
+using System.Linq;
+using Soltenix.Utils;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The title scene's jobs T1–T13, played through the host as a user would.</summary>
+public class TitleTests : TestGame
+{
+    public TitleTests()
+    {
+        NativeMessenger.Toasts.Clear();
+        Application.OpenedUrls.Clear();
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        UnityPurchasing.TestPaysPurchases = false;
+    }
+
+    static StartManager Title { get { return StartManager.Instance; } }
+    static GameObject At(string path) { return GameHost.FindPath(path); }
+    static string Bgm { get { var a = SoundManager.Instance.GetComponent<AudioSource>(); return a.isPlaying ? a.clip.name : null; } }
+
+    /// <summary>Quits and starts the game again on the same data.</summary>
+    void Restart() { GameHost.Start(Data); Wait(0.1f); }
+
+    void OpenSideStories() { Call("StartManager.PushOpenSideStoryPanel"); Wait(2.5f); }
+
+    [Fact]
+    public void T1_TitleOpensWithSavedStateSlotsFontsAndMusic()
+    {
+        Assert.Equal("7年後で待ってる", TextAt("MainUI/TitleText"));
+        Assert.Equal("no data", TextAt("LoadPanel/Slot0/Title"));
+        Assert.Equal((int)(30 * 1080 / 500f), GameHost.FindPath("LoadPanel/Slot0/Title").GetComponent<Text>().fontSize);
+        Assert.Equal("BGM3", Bgm);
+        Assert.False(Title.SideStoryButton.activeSelf);
+        Assert.NotNull(At("OtherMenuPanel/RightUpButton"));
+
+        DBManager.Instance.WriteGameState(0, 1);
+        DBManager.Instance.WriteGameState(2, 1);
+        Restart();
+        Assert.True(Title.SideStoryButton.activeSelf);
+        Assert.True(Title.SideStoryLine.activeSelf);
+        Assert.Null(At("OtherMenuPanel/RightUpButton"));
+    }
+
+    [Fact]
+    public void T2_NewGameFadesIntoTheOpeningEventOnMap109()
+    {
+        Call("StartManager.PushStartGame");
+        Assert.Equal("FadeOut_Black", Title.stagingObj.triggers.Last());
+        Wait(7f);
+        Assert.Equal("Main", SceneManager.GetActiveScene().name);
+        Assert.Equal(109, DataManager.LoadData.LastMapId);
+        Assert.Equal(5, Player.Instance.mapObject.currentGridPosition.x);
+        Assert.Equal(5, Player.Instance.mapObject.currentGridPosition.y);
+        Assert.Equal(EventManager.eStatus.Event, EventManager.Instance.state);
+    }
+
+    [Fact]
+    public void T3_ContinueLoadsTheSavedSlotAndIgnoresAnEmptyOne()
+    {
+        NewGame();
+        TapThrough();
+        GameHost.Touch(1053, 486);
+        Wait(2f);
+        foreach (var step in new[] { "PushOpenUI", "PushOpenSavePanelUI" }) { Call("UtilManager." + step); Wait(1f); }
+        Call("UtilManager.PushCheckUI", 0);
+        Wait(1f);
+        Call("UtilManager.PushOKButton");
+        Wait(5f);
+        Restart();
+        Assert.Equal("no data", TextAt("LoadPanel/Slot1/Title"));
+        Assert.StartsWith("第1章", TextAt("LoadPanel/Slot0/Title"));
+
+        Call("StartManager.PushOpenLoadPanel");
+        Wait(1f);
+        Call("StartManager.PushLoadGame", 1);
+        Wait(4f);
+        Assert.Equal("Start", SceneManager.GetActiveScene().name);
+        Call("StartManager.PushLoadGame", 0);
+        Wait(5f);
+        Assert.Equal("Main", SceneManager.GetActiveScene().name);
+        Assert.Equal(6, Player.Instance.mapObject.currentGridPosition.x);
+        Assert.Equal(1, DataManager.LoadData.LastGameSection);
+    }
+
+    [Fact]
+    public void T4_PanelsOpenAndCloseAndAPressWhileOneMovesIsIgnored()
+    {
+        var ui = Title.MainUI.GetComponent<Animator>();
+        Call("StartManager.PushOpenMenuPanel");
+        Call("StartManager.PushClosePanel");
+        Call("StartManager.PushOpenLoadPanel");
+        Wait(1f);
+        Assert.True(ui.GetBool("openMenuPanel"));
+        Assert.False(ui.GetBool("openLoadPanel"));
+        Call("StartManager.PushClosePanel");
+        Wait(1f);
+        Assert.False(ui.GetBool("openMenuPanel"));
+
+        OpenSideStories();
+        Call("StartManager.PushOpenEncyclopedia");
+        Wait(2f);
+        Assert.Equal(ConstUtil.UITEXT.ChackEncyclopedia1, TextAt("ReviewPanel/TitleText"));
+        Call("StartManager.PushReviewPanelLeftButton");
+        Wait(2f);
+        Assert.True(ui.GetBool("OpenEncyclopedia"));
+        Assert.True(DataManager.LoadDataOnDLC.ChackEncyclopedia);
+        Call("StartManager.PushClosePanel");
+        Wait(1f);
+        Call("StartManager.PushOpenSoundMode");
+        Wait(1f);
+        Assert.Equal(StartManager.eUiStatus.OpenSoundMode, Title.UiStatus);
+        Call("StartManager.PushClosePanel");
+        Wait(1f);
+        Call("StartManager.PushClosePanel");
+        Wait(2f);
+        Assert.Equal(StartManager.eUiStatus.Close, Title.UiStatus);
+    }
+
+    [Fact]
+    public void T5_SoundModeShowsTheTrackAndPlaysIt()
+    {
+        OpenSideStories();
+        Call("StartManager.PushOpenSoundMode");
+        Wait(1f);
+        Call("StartManager.SoundModeButton", 7);
+        Wait(1f);
+        Assert.Equal(ConstUtil.BGM.BGM_ARTIST[6], TextAt("Artist/Text2"));
+        Assert.Equal(ConstUtil.BGM.BGM_TITLE[6], TextAt("Title/Text2"));
+        Assert.Equal(ConstUtil.BGM.BGM_LICENSE_STRING[ConstUtil.BGM.BGM_LICENSE_INT[6]], TextAt("License/Text"));
+        Assert.Equal("BGM7", Bgm);
+    }
+
+    [Fact]
+    public void T6_ALockedEpisodeIsUnlockedByTheRewardAdAndPlayed()
+    {
+        OpenSideStories();
+        GameHost.Click("EP20/LockPanel");
+        Wait(1f);
+        Assert.Equal(StartManager.eUiStatus.OpenChargePanel, Title.UiStatus);
+        Call("StartManager.PushClosePanel");
+        Wait(1f);
+
+        GameHost.Click("EP1/LockPanel");
+        Wait(0.5f);
+        Assert.True(Title.MainUI.GetComponent<Animator>().GetBool("OpenRewardPanel"));
+        GameHost.Click("RewardPanel/RewardAdPanel/LeftButton");
+        Wait(1f);
+        Assert.Equal(ConstUtil.Ads.SuccessReward, NativeMessenger.Toasts.Last());
+        Assert.Null(At("EP1/LockPanel/Image"));
+        DataManager.Reload();
+        Assert.Equal(1, DataManager.LoadDataOnDLC.DLC1[1]);
+
+        Call("StartManager.PushEPSSGame", 10000);
+        Wait(5f);
+        Assert.Equal("Main", SceneManager.GetActiveScene().name);
+        Assert.Equal(10000, DataManager.LoadData.LastGameSection);
+        Assert.Equal(2, DataManager.LoadDataOnDLC.DLC1[1]);
+    }
+
+    [Fact]
+    public void T7_PurchasesShowPricesAnswerUnpaidAndNeedTheNetwork()
+    {
+        OpenSideStories();
+        Call("StartManager.PushOpenChargePanel", 0);
+        Wait(1f);
+        Call("StartManager.PushOpenChargePanel", 3);
+        Wait(1f);
+        Assert.Equal(ConstUtil.Charge.Plan3Title, TextAt("ChargeDetail/Text1"));
+        Assert.Contains("$2.99", TextAt("ChargeDetail/Text2"));
+        Assert.Equal(ConstUtil.Charge.ButtonText2 + " $2.99", TextAt("ChargeDetail/ChargeButton/Text"));
+        GameHost.Click("ChargeDetail/ChargeButton");
+        Assert.Equal(ConstUtil.Error.PurchaserError, NativeMessenger.Toasts.Last());
+        Assert.False(DataManager.LoadDataOnDLC.Plan3);
+
+        Call("StartManager.PushClosePanel");
+        Wait(1f);
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Call("StartManager.PushOpenChargePanel", 1);
+        Wait(1f);
+        Assert.Equal(ConstUtil.Error.NetworkError, NativeMessenger.Toasts.Last());
+        Assert.Equal(StartManager.eUiStatus.OpenChargePanel, Title.UiStatus);
+    }
+
+    [Fact]
+    public void T8_AfterAClearTheEnjoyedAnswerLeadsToTheStoreReview()
+    {
+        DBManager.Instance.WriteGameState(0, 1);
+        Restart();
+        Wait(2.5f);
+        Assert.Equal(ConstUtil.UITEXT.Qinteresting1, TextAt("ReviewPanel/TitleText"));
+        Assert.True(CurrentState.Review);
+        Call("StartManager.PushReviewPanelLeftButton");
+        Wait(0.5f);
+        Assert.Equal(ConstUtil.UITEXT.QReview1, TextAt("ReviewPanel/TitleText"));
+        Call("StartManager.PushReviewPanelLeftButton");
+        Wait(2f);
+        Assert.Equal(1, DataManager.LoadDataOnDLC.DLC1[20]);
+        Assert.Equal(ConstUtil.Game.APP_ARD_MARKET_URL, Application.OpenedUrls.Last());
+        Assert.False(Title.ReviewMenu.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void T8_TheNotEnjoyedAnswerOpensAFeedbackMailWithTheDeviceData()
+    {
+        DBManager.Instance.WriteGameState(0, 1);
+        Restart();
+        Wait(2.5f);
+        Call("StartManager.PushReviewPanelRightButton");
+        Wait(0.5f);
+        Assert.Equal(ConstUtil.UITEXT.QMail1, TextAt("ReviewPanel/TitleText"));
+        Call("StartManager.PushReviewPanelLeftButton");
+        Wait(2f);
+        var url = System.Uri.UnescapeDataString(Application.OpenedUrls.Last());
+        Assert.StartsWith(ConstUtil.Game.PRODUCT_MAIL + "?subject=" + ConstUtil.UITEXT.Mail1 + "&body=", url);
+        Assert.Contains("Device   : " + SystemInfo.deviceModel, url);
+        Assert.Contains("Ver      : " + ConstUtil.Game.APP_VER, url);
+        Assert.Equal(0, DataManager.LoadDataOnDLC.DLC1[20]);
+    }
+
+    [Fact]
+    public void T9_ClearGameAfterTheConfirmReloadsTheTitleWithSideStories()
+    {
+        Call("StartManager.PushOpenMenuPanel");
+        Wait(1f);
+        Call("StartManager.ClearGame");
+        Wait(1.5f);
+        Assert.Equal(ConstUtil.UITEXT.GameClear1, TextAt("ReviewPanel/TitleText"));
+        Call("StartManager.PushReviewPanelLeftButton");
+        Wait(4f);
+        Assert.True(CurrentState.GameClear);
+        Assert.True(Title.SideStoryButton.activeSelf);
+        Assert.False(Title.ReviewMenu.gameObject.activeSelf);
+        Restart();
+        Assert.True(Title.SideStoryButton.activeSelf);
+    }
+
+    [Fact]
+    public void T10_ChangedLanguageReloadsTheTitleAndIsKeptAfterARestart()
+    {
+        Call("StartManager.PushOpenMenuPanel");
+        Wait(1f);
+        Call("StartManager.OpenLanguagePanel", true);
+        Wait(1f);
+        Assert.True(At("MainUI/LanguagePanel").activeSelf);
+        Call("StartManager.ChangeLanguage", "EN");
+        Wait(4f);
+        Assert.Equal("7 Years From Now", TextAt("MainUI/TitleText"));
+        Restart();
+        Assert.Equal("EN", DataManager.LoadDataOnDLC.Language);
+        Assert.Equal("7 Years From Now", TextAt("MainUI/TitleText"));
+    }
+
+    [Fact]
+    public void T11_SharingTakesAScreenshotAndToastsTheResult()
+    {
+        Call("StartManager.PushTwitterShareButton");
+        Wait(1f);
+        Assert.True(File.Exists(Path.Combine(Data, "ScreenShot.png")));
+        Assert.Contains("Android:" + ConstUtil.Game.APP_ARD_URL, SWorker.SocialWorker.Posts.Last());
+        Assert.Equal(ConstUtil.Share.Success, NativeMessenger.Toasts.Last());
+        SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.NotAvailable;
+        try
+        {
+            Call("StartManager.PushTwitterShareButton");
+            Wait(1f);
+        }
+        finally { SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.Success; }
+        Assert.Equal(ConstUtil.Share.ErrorAuth, NativeMessenger.Toasts.Last());
+
+        Call("StartManager.PushOtherShareButton");
+        Wait(1f);
+        Assert.EndsWith(" | " + ConstUtil.Game.APP_ARD_URL + " | " + Path.Combine(Data, "ScreenShot.png"), SocialConnector.SocialConnector.Shares.Last());
+    }
+
+    [Fact]
+    public void T12_CreditsShowTheLanguagesElementsAndTheirButtonClosesThem()
+    {
+        Call("StartManager.PushOpneCreditButton");
+        Wait(0.5f);
+        Assert.Equal("制作", TextAt("CreditPanel(Clone)/Viewport/Content/Element1/Text"));
+        Assert.Null(At("CreditPanel(Clone)/Viewport/Content/ElementCH1"));
+        Assert.Null(At("CreditPanel(Clone)/Viewport/Content/Element7"));
+        GameHost.Click("CreditPanel(Clone)/Button");
+        Wait(0.5f);
+        Assert.Null(At("CreditPanel(Clone)"));
+    }
+
+    [Fact]
+    public void T13_ACoinAtStartIsSpentOnEpisode20WithANotice()
+    {
+        DBManager.Instance.WriteGameState(1, 1);
+        Restart();
+        Wait(2.5f);
+        Assert.Equal(ConstUtil.UITEXT.UseCoin1, TextAt("ReviewPanel/TitleText"));
+        Assert.Equal(1, DataManager.LoadDataOnDLC.DLC1[20]);
+        Call("StartManager.PushReviewPanelBackground");
+        Wait(1.5f);
+        Assert.False(Title.ReviewMenu.gameObject.activeSelf);
+        Restart();
+        Wait(2.5f);
+        Assert.Equal(0, CurrentState.Coin);
+        Assert.False(Title.ReviewMenu.gameObject.activeSelf);
+    }
+}
