@@ -305,4 +305,107 @@ public class TitleTests : TestGame
         Assert.Equal(0, CurrentState.Coin);
         Assert.False(Title.ReviewMenu.gameObject.activeSelf);
     }
+
+    // ---------- the rules these jobs rest on ----------
+
+    /// <summary>Sets these DLC1 entries, saves and restarts the title.</summary>
+    void RestartWith(int value, params int[] episodes)
+    {
+        foreach (var e in episodes) DataManager.LoadDataOnDLC.DLC1[e] = value;
+        DataManager.SaveCurrentData();
+        Restart();
+    }
+
+    [Fact]
+    public void EachPaidPlanOrPackMarksItselfBoughtAndGreysWhatItIncludes()
+    {
+        // per item 0-5 (Plan 1-3, Pack A-C): A already bought, X cannot be bought, - still on sale
+        var expected = new[] { "A--XX-", "-A-XXX", "--A-XX", "XX-AXX", "XXXXAX", "-XXXXA" };
+        UnityPurchasing.TestPaysPurchases = true;
+        try
+        {
+            for (int p = 0; p < 6; p++)
+            {
+                File.Delete(Path.Combine(Data, DataManager.FILE_NAME));
+                Restart();
+                OpenSideStories();
+                Call("StartManager.PushOpenChargePanel", 0);
+                Wait(1f);
+                Call("StartManager.PushOpenChargePanel", p + 1);
+                Wait(1f);
+                GameHost.Click("ChargeDetail/ChargeButton");
+                Assert.Equal(ConstUtil.Charge.SuccessCharge, NativeMessenger.Toasts.Last());
+                for (int close = 0; close < 2; close++) { Call("StartManager.PushClosePanel"); Wait(1f); }
+                Call("StartManager.PushOpenChargePanel", 0);
+                Wait(1f);
+                for (int i = 0; i < 6; i++)
+                {
+                    var text = Title.ChargePanelText[i];
+                    var want = expected[p][i];
+                    Assert.Equal(want == 'A' ? ConstUtil.Charge.AlreadyBuy : want == 'X' ? ConstUtil.Charge.CantBuy : new[] { "Plan 1", "Plan 2", "Plan 3", "Pack A", "Pack B", "Pack C" }[i], text.text);
+                    Assert.Equal(want == '-', text.transform.parent.GetComponent<Button>().enabled);
+                }
+            }
+        }
+        finally { UnityPurchasing.TestPaysPurchases = false; }
+    }
+
+    [Fact]
+    public void SideStoryItemsAreLockedUnlockedPlayedOrHiddenByDLC1()
+    {
+        Assert.NotNull(At("EP1/LockPanel/Image"));
+        Assert.True(At("EP1/LockPanel").GetComponent<Button>().enabled);
+        Assert.Null(At("EP14"));                 // its main episode 4 is not played
+        Assert.NotNull(At("EP29/LockPanel"));
+        Assert.NotNull(At("EP30/LockPanel"));
+
+        DataManager.LoadDataOnDLC.DLC1[4] = 2;
+        DataManager.LoadDataOnDLC.DLC1[20] = 2;
+        RestartWith(1, 1, 29, 30);
+        Assert.Null(At("EP1/LockPanel/Image"));  // unlocked
+        Assert.False(At("EP1/LockPanel").GetComponent<Button>().enabled);
+        Assert.NotNull(At("EP14/LockPanel"));
+        Assert.NotNull(At("EP20"));
+        Assert.Null(At("EP20/LockPanel"));       // played
+        Assert.Null(At("EP29"));                 // unlocked, but episodes 1-28 are not all played
+        Assert.NotNull(At("EP30"));
+        Assert.Null(At("EP30/LockPanel"));
+    }
+
+    [Fact]
+    public void TheNextLowerEpisodeFollowsThePlayedOnesAndPlan1OpensIt()
+    {
+        Assert.Null(At("EPNext"));               // episode 1 is not played
+        RestartWith(2, 1, 2);
+        Assert.Equal("EP3", TextAt("EPNext/EPText"));
+        Assert.NotNull(At("EPNext/LockPanel"));
+        DataManager.LoadDataOnDLC.Plan1 = true;
+        RestartWith(2);
+        Assert.Null(At("EPNext/LockPanel"));
+        RestartWith(2, Enumerable.Range(1, 13).ToArray());
+        Assert.Null(At("EPNext"));               // all thirteen played
+    }
+
+    [Fact]
+    public void SideStorySectionsCountFrom9900BelowEpisode6AndFrom10000FromThereOn()
+    {
+        DataManager.LoadDataOnDLC.DLC1[1] = DataManager.LoadDataOnDLC.DLC1[2] = 2;
+        RestartWith(1, 3);
+        OpenSideStories();
+        GameHost.Click("EPNext");
+        Wait(4f);
+        Assert.Equal(10200, DataManager.LoadData.LastGameSection);
+        Assert.Equal(3, CurrentState.SSChapter);
+        Assert.Equal(2, DataManager.LoadDataOnDLC.DLC1[3]);
+
+        foreach (var e in new[] { 3, 4, 5, 6 }) DataManager.LoadDataOnDLC.DLC1[e] = 2;
+        RestartWith(1, 7);
+        OpenSideStories();
+        GameHost.Click("EPNext");
+        Wait(4f);
+        Assert.Equal("Main", SceneManager.GetActiveScene().name);
+        Assert.Equal(10700, DataManager.LoadData.LastGameSection);
+        Assert.Equal(7, CurrentState.SSChapter);
+        Assert.Equal(2, DataManager.LoadDataOnDLC.DLC1[7]);
+    }
 }
