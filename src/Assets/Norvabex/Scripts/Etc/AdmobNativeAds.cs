@@ -2,20 +2,23 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// タイトル画面のネイティブ広告パネル。
-/// 広告の中身はGoogleAdsScript.UpdateがtargetObjの子(MainText, AdChoicesLogo, SubText, ActionText, Image)に入れる。
+/// ネイティブ広告パネルの共通部分。
+/// 広告の中身はGoogleAdsScript.UpdateがtargetObjの子(MainText, AdChoicesLogo, SubText, ActionText, Image/Icon)に入れる。
 /// </summary>
-public class AdmobNativeAds : SingletonMonoBehaviour<AdmobNativeAds>
+public class AdmobNativeAdsPanel<T> : SingletonMonoBehaviour<T> where T : MonoBehaviour
 {
 	public GameObject targetObj;
 
+	// タイトル画面(Image)か、ゲーム画面(Icon)か
+	protected virtual bool StartSceneAds { get { return true; } }
+
 	void Start () {
 		if (targetObj == null) {
-			Debug.LogWarning("AdmobNativeAds: targetObj is not set");
+			Debug.LogWarning(GetType().Name + ": targetObj is not set");
 			return;
 		}
 		GoogleAdsScript.Instance.MainSceneForNaitveAds = true;
-		GoogleAdsScript.Instance.RequestAdmobNativeAds(targetObj, true);
+		GoogleAdsScript.Instance.RequestAdmobNativeAds(targetObj, StartSceneAds);
 	}
 
 	// パネルの移動中など、一時的に広告のタップ領域を切る
@@ -40,4 +43,11 @@ public class AdmobNativeAds : SingletonMonoBehaviour<AdmobNativeAds>
 			image.raycastTarget = on;
 		}
 	}
+}
+
+/// <summary>
+/// タイトル画面のネイティブ広告パネル。
+/// </summary>
+public class AdmobNativeAds : AdmobNativeAdsPanel<AdmobNativeAds>
+{
 }
