@@ -67,13 +67,7 @@ namespace GoogleMobileAds.Api
 
     public enum AdPosition
     {
-        Top,
-        Bottom,
-        TopLeft,
-        TopRight,
-        BottomLeft,
-        BottomRight,
-        Center
+        Top
     }
 
     public class InterstitialAd
@@ -84,16 +78,12 @@ namespace GoogleMobileAds.Api
         {
         }
 
-        public event EventHandler<EventArgs> OnAdLoaded;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         public event EventHandler<EventArgs> OnAdOpening;
         public event EventHandler<EventArgs> OnAdClosed;
-        public event EventHandler<EventArgs> OnAdLeavingApplication;
 
         public void LoadAd(AdRequest request)
         {
             loaded = true;
-            if (OnAdLoaded != null) OnAdLoaded(this, EventArgs.Empty);
         }
 
         public bool IsLoaded()
@@ -111,11 +101,6 @@ namespace GoogleMobileAds.Api
             AdLog.Write("[ad] interstitial shown");
             if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
             if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
-        }
-
-        public void Destroy()
-        {
-            loaded = false;
         }
     }
 
