@@ -1,7 +1,9 @@
 // The start of the game on this machine: builds the scenes (Scenes.cs), loads "Start" and runs
 // the frame loop, reading typed commands from standard input:
 //   call <Component>.<Method> [args]   a public method of a scene component, as a button's OnClick calls it
-//   click <object path>                 presses the Button on that object (its listeners run)
+//                                       (not those wired only to an episode item's button: click the item)
+//   click <object path>                 presses the Button on that object (its listeners run), or the
+//                                       LockPanel's over it while that catches taps
 //   touch <x> <y>                       a tap on the game's touch panel (GetTouchPoint) at screen pixels
 //   wait <seconds>                      lets game time pass
 //   show                                what the screen holds
@@ -40,6 +42,9 @@ public static class GameHost
 
     public static object Call(string typeName, string method, params string[] args)
     {
+        string item;
+        if (Scenes.ClickOnly.TryGetValue(typeName + "." + method, out item))
+            throw new ArgumentException(typeName + "." + method + " is pressed on its button: click its path (e.g. click " + item + ")");
         var target = Find(typeName);
         if (target == null) throw new ArgumentException("no active " + typeName + " in the scene");
         var m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
@@ -60,6 +65,9 @@ public static class GameHost
     public static void Click(string path)
     {
         var go = FindPath(path);
+        // a LockPanel on the object catches the tap while it is active and its button enabled
+        var lockPanel = go == null ? null : go.transform.Find("LockPanel");
+        if (lockPanel != null && lockPanel.gameObject.activeInHierarchy && lockPanel.GetComponent<Button>() != null && lockPanel.GetComponent<Button>().enabled) go = lockPanel.gameObject;
         var button = go == null ? null : go.GetComponent<Button>();
         if (button == null) throw new ArgumentException("no active button at " + path);
         if (button.enabled && button.interactable) button.onClick.Invoke();

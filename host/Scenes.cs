@@ -23,6 +23,12 @@ public static class Scenes
     static Font[] fonts;
     static System.Collections.Generic.Dictionary<FieldInfo, object> initialStatics;
 
+    /// <summary>Handlers the scene wires only to the episode items' buttons, with an item to click for each.</summary>
+    public static readonly System.Collections.Generic.Dictionary<string, string> ClickOnly = new System.Collections.Generic.Dictionary<string, string>
+    {
+        { "StartManager.PushEPSSGame", "EP1" }, { "StartManager.PushOpenEncyclopedia", "EP30" },
+    };
+
     /// <summary>Sets the machine up (platform, data folder, a fresh engine) and registers both scenes.</summary>
     public static void Setup(string dataPath, RuntimePlatform platform = RuntimePlatform.Android)
     {
@@ -314,6 +320,10 @@ public static class Scenes
         d.MustCharge = mustCharge;
         d.LockPanel = lockPanel;
         d.ShouldDestroiedObj = new GameObject[0];
+        // the item's own press, reached once the LockPanel no longer catches the tap; EP30 is the glossary
+        var press = item.AddComponent<Button>().onClick;
+        if (episode == 30) press.AddListener(() => StartManager.Instance.PushOpenEncyclopedia());
+        else press.AddListener(() => StartManager.Instance.PushEPSSGame(episode * 100 + (episode < 6 ? 9900 : 10000)));
     }
 
     // ---------- game scene ----------

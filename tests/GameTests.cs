@@ -250,8 +250,11 @@ public class GameTests : StoryTest
     [Fact]
     public void M11_SideStoryEndsBackAtTheTitleFromTheMenu()
     {
+        DataManager.LoadDataOnDLC.DLC1[1] = 1;   // EP1 unlocked
+        DataManager.SaveCurrentData();
+        GameHost.Start(Data);
         Call("StartManager.PushOpenSideStoryPanel"); Wait(3f);
-        Call("StartManager.PushEPSSGame", 10000); Wait(7f);
+        GameHost.Click("EP1"); Wait(7f);
         Assert.Equal(10000, DataManager.LoadData.LastGameSection);
         Assert.Equal("ホノカ", Said(Talk.namePanel));
         Tap(1);

@@ -15,6 +15,7 @@ public abstract class TestGame : IDisposable
     protected TestGame(RuntimePlatform platform = RuntimePlatform.Android)
     {
         Debug.Quiet = true;
+        UnityEngine.Purchasing.UnityPurchasing.TestPaysPurchases = false;
         GameHost.Start(Data, platform);
     }
 

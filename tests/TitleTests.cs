@@ -15,7 +15,6 @@ public class TitleTests : TestGame
         NativeMessenger.Toasts.Clear();
         Application.OpenedUrls.Clear();
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        UnityPurchasing.TestPaysPurchases = false;
     }
 
     static StartManager Title { get { return StartManager.Instance; } }
@@ -26,6 +25,17 @@ public class TitleTests : TestGame
     void Restart() { GameHost.Start(Data); Wait(0.1f); }
 
     void OpenSideStories() { Call("StartManager.PushOpenSideStoryPanel"); Wait(2.5f); }
+
+    /// <summary>From the side-story panel: charge item 1-6 (Plan 1-3, Pack A-C) bought, back on the side-story panel.</summary>
+    void Buy(int item)
+    {
+        Call("StartManager.PushOpenChargePanel", 0);
+        Wait(1f);
+        Call("StartManager.PushOpenChargePanel", item);
+        Wait(1f);
+        GameHost.Click("ChargeDetail/ChargeButton");
+        for (int close = 0; close < 2; close++) { Call("StartManager.PushClosePanel"); Wait(1f); }
+    }
 
     [Fact]
     public void T1_TitleOpensWithSavedStateSlotsFontsAndMusic()
@@ -101,7 +111,17 @@ public class TitleTests : TestGame
         Assert.False(ui.GetBool("openMenuPanel"));
 
         OpenSideStories();
-        Call("StartManager.PushOpenEncyclopedia");
+        GameHost.Click("EP30");                  // the glossary is a Plan 3 item
+        Wait(1f);
+        Assert.Equal(StartManager.eUiStatus.OpenChargePanel, Title.UiStatus);
+        Call("StartManager.PushClosePanel");
+        Wait(1f);
+        UnityPurchasing.TestPaysPurchases = true;
+        Buy(3);
+        Restart();
+        ui = Title.MainUI.GetComponent<Animator>();
+        OpenSideStories();
+        GameHost.Click("EP30");
         Wait(2f);
         Assert.Equal(ConstUtil.UITEXT.ChackEncyclopedia1, TextAt("ReviewPanel/TitleText"));
         Call("StartManager.PushReviewPanelLeftButton");
@@ -138,13 +158,13 @@ public class TitleTests : TestGame
     public void T6_ALockedEpisodeIsUnlockedByTheRewardAdAndPlayed()
     {
         OpenSideStories();
-        GameHost.Click("EP20/LockPanel");
+        GameHost.Click("EP20");
         Wait(1f);
         Assert.Equal(StartManager.eUiStatus.OpenChargePanel, Title.UiStatus);
         Call("StartManager.PushClosePanel");
         Wait(1f);
 
-        GameHost.Click("EP1/LockPanel");
+        GameHost.Click("EP1");
         Wait(0.5f);
         Assert.True(Title.MainUI.GetComponent<Animator>().GetBool("OpenRewardPanel"));
         GameHost.Click("RewardPanel/RewardAdPanel/LeftButton");
@@ -154,7 +174,7 @@ public class TitleTests : TestGame
         DataManager.Reload();
         Assert.Equal(1, DataManager.LoadDataOnDLC.DLC1[1]);
 
-        Call("StartManager.PushEPSSGame", 10000);
+        GameHost.Click("EP1");
         Wait(5f);
         Assert.Equal("Main", SceneManager.GetActiveScene().name);
         Assert.Equal(10000, DataManager.LoadData.LastGameSection);
@@ -183,6 +203,28 @@ public class TitleTests : TestGame
         Wait(1f);
         Assert.Equal(ConstUtil.Error.NetworkError, NativeMessenger.Toasts.Last());
         Assert.Equal(StartManager.eUiStatus.OpenChargePanel, Title.UiStatus);
+
+        // paid: Plan 2 opens the upper row's EP20, Plan 1 the next lower episode with no ad
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        UnityPurchasing.TestPaysPurchases = true;
+        Restart();
+        OpenSideStories();
+        Buy(2);
+        Restart();
+        OpenSideStories();
+        GameHost.Click("EP20");
+        Wait(5f);
+        Assert.Equal(12000, DataManager.LoadData.LastGameSection);
+        DataManager.LoadDataOnDLC.DLC1[1] = 2;
+        DataManager.SaveCurrentData();
+        Restart();
+        OpenSideStories();
+        Buy(1);
+        Restart();
+        OpenSideStories();
+        GameHost.Click("EPNext");
+        Wait(5f);
+        Assert.Equal(10100, DataManager.LoadData.LastGameSection);
     }
 
     [Fact]
@@ -321,33 +363,32 @@ public class TitleTests : TestGame
     {
         // per item 0-5 (Plan 1-3, Pack A-C): A already bought, X cannot be bought, - still on sale
         var expected = new[] { "A--XX-", "-A-XXX", "--A-XX", "XX-AXX", "XXXXAX", "-XXXXA" };
+        // the episodes each unlocks: Plan 1 the lower row 1-13, Plan 2 the upper row 14-29, Plan 3 the glossary 30
+        var unlocked = new[] { new[] { 1, 13 }, new[] { 14, 29 }, new[] { 30, 30 }, new[] { 1, 29 }, new[] { 1, 30 }, new[] { 14, 30 } };
         UnityPurchasing.TestPaysPurchases = true;
-        try
+        for (int p = 0; p < 6; p++)
         {
-            for (int p = 0; p < 6; p++)
+            File.Delete(Path.Combine(Data, DataManager.FILE_NAME));
+            DataManager.Reload();
+            DataManager.LoadDataOnDLC.DLC1[14] = 2;  // a played episode stays played
+            DataManager.SaveCurrentData();
+            Restart();
+            OpenSideStories();
+            Buy(p + 1);
+            Assert.Equal(ConstUtil.Charge.SuccessCharge, NativeMessenger.Toasts.Last());
+            DataManager.Reload();
+            for (int e = 1; e <= 30; e++)
+                Assert.Equal(e == 14 ? 2 : e >= unlocked[p][0] && e <= unlocked[p][1] ? 1 : 0, DataManager.LoadDataOnDLC.DLC1[e]);
+            Call("StartManager.PushOpenChargePanel", 0);
+            Wait(1f);
+            for (int i = 0; i < 6; i++)
             {
-                File.Delete(Path.Combine(Data, DataManager.FILE_NAME));
-                Restart();
-                OpenSideStories();
-                Call("StartManager.PushOpenChargePanel", 0);
-                Wait(1f);
-                Call("StartManager.PushOpenChargePanel", p + 1);
-                Wait(1f);
-                GameHost.Click("ChargeDetail/ChargeButton");
-                Assert.Equal(ConstUtil.Charge.SuccessCharge, NativeMessenger.Toasts.Last());
-                for (int close = 0; close < 2; close++) { Call("StartManager.PushClosePanel"); Wait(1f); }
-                Call("StartManager.PushOpenChargePanel", 0);
-                Wait(1f);
-                for (int i = 0; i < 6; i++)
-                {
-                    var text = Title.ChargePanelText[i];
-                    var want = expected[p][i];
-                    Assert.Equal(want == 'A' ? ConstUtil.Charge.AlreadyBuy : want == 'X' ? ConstUtil.Charge.CantBuy : new[] { "Plan 1", "Plan 2", "Plan 3", "Pack A", "Pack B", "Pack C" }[i], text.text);
-                    Assert.Equal(want == '-', text.transform.parent.GetComponent<Button>().enabled);
-                }
+                var text = Title.ChargePanelText[i];
+                var want = expected[p][i];
+                Assert.Equal(want == 'A' ? ConstUtil.Charge.AlreadyBuy : want == 'X' ? ConstUtil.Charge.CantBuy : new[] { "Plan 1", "Plan 2", "Plan 3", "Pack A", "Pack B", "Pack C" }[i], text.text);
+                Assert.Equal(want == '-', text.transform.parent.GetComponent<Button>().enabled);
             }
         }
-        finally { UnityPurchasing.TestPaysPurchases = false; }
     }
 
     [Fact]

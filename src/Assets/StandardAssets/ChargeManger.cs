@@ -34,38 +34,44 @@ public class ChargeManger : SingletonMonoBehaviour<ChargeManger>
 		Purchaser.Instance.BuyNonConsumable(Purchaser.ePurchaserStatus.PackC);
 	}
 
-	// 購入完了
-	public void CompletePlan1(){
+	// 購入完了(Purchaser.ProcessPurchaseからのみ)
+	internal void CompletePlan1(){
 		DataManager.LoadDataOnDLC.Plan1 = true;
-		CompleteCharge();
+		CompleteCharge(1, 13);
 	}
 
-	public void CompletePlan2(){
+	internal void CompletePlan2(){
 		DataManager.LoadDataOnDLC.Plan2 = true;
-		CompleteCharge();
+		CompleteCharge(14, 29);
 	}
 
-	public void CompletePlan3(){
+	internal void CompletePlan3(){
 		DataManager.LoadDataOnDLC.Plan3 = true;
-		CompleteCharge();
+		CompleteCharge(30, 30);
 	}
 
-	public void CompletePackA(){
+	internal void CompletePackA(){
 		DataManager.LoadDataOnDLC.PackA = true;
-		CompleteCharge();
+		CompleteCharge(1, 29);
 	}
 
-	public void CompletePackB(){
+	internal void CompletePackB(){
 		DataManager.LoadDataOnDLC.PackB = true;
-		CompleteCharge();
+		CompleteCharge(1, 30);
 	}
 
-	public void CompletePackC(){
+	internal void CompletePackC(){
 		DataManager.LoadDataOnDLC.PackC = true;
-		CompleteCharge();
+		CompleteCharge(14, 30);
 	}
 
-	private void CompleteCharge(){
+	// 販売したエピソードを解放する(プレイ済みはそのまま)
+	private void CompleteCharge(int firstEP, int lastEP){
+		for (int i = firstEP; i <= lastEP; i++){
+			if (DataManager.LoadDataOnDLC.DLC1[i] == 0){
+				DataManager.LoadDataOnDLC.DLC1[i] = 1;
+			}
+		}
 		DataManager.SaveCurrentData();
 		NativeMessenger.ShowToast(ConstUtil.Charge.SuccessCharge);
 	}
