@@ -1,9 +1,7 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): supported everywhere, every placement is
 // ready once Initialize was called, and Show plays the video at once and answers Finished
-// (Failed when not initialised). Each video prints "[ad] unity video <placement>" and is recorded
-// in Advertisement.ShownPlacements.
+// (Failed when not initialised). Each video prints "[ad] unity video <placement>".
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine.Advertisements
 {
@@ -22,9 +20,6 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         private static bool initialized;
-
-        // Test hook: the placements shown so far, oldest first.
-        public static readonly List<string> ShownPlacements = new List<string>();
 
         public static bool isSupported
         {
@@ -46,7 +41,6 @@ namespace UnityEngine.Advertisements
             var result = initialized ? ShowResult.Finished : ShowResult.Failed;
             if (initialized)
             {
-                ShownPlacements.Add(placementId);
                 Console.WriteLine("[ad] unity video " + placementId);
             }
             if (options != null && options.resultCallback != null)

@@ -10,23 +10,17 @@ namespace UnityEngine
     {
         public Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public Dictionary<string, int> ints = new Dictionary<string, int>();
-        public Dictionary<string, float> floats = new Dictionary<string, float>();
         /// <summary>Triggers set, in order (a trigger is consumed by the animation; here it is kept to be read back).</summary>
         public List<string> triggers = new List<string>();
 
         public void SetBool(string name, bool value) { bools[name] = value; }
         public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
         public void SetInteger(string name, int value) { ints[name] = value; }
-        public int GetInteger(string name) { int v; return ints.TryGetValue(name, out v) ? v : 0; }
-        public void SetFloat(string name, float value) { floats[name] = value; }
-        public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
         public void SetTrigger(string name) { triggers.Add(name); }
-        public void ResetTrigger(string name) { triggers.Remove(name); }
     }
 
     public class AudioClip : Object
     {
-        public float length = 60f;
     }
 
     public class AudioSource : Behaviour
@@ -59,7 +53,6 @@ namespace UnityEngine
 
     public class SpriteRenderer : Component
     {
-        public Sprite sprite;
         public Color color = Color.white;
     }
 

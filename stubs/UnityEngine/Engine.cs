@@ -86,7 +86,6 @@ namespace UnityEngine
 
         public static void Step()
         {
-            Time.deltaTime = FrameTime;
             Time.time += FrameTime;
             Time.frameCount++;
             SceneManagement.SceneManager.FinishPendingLoad();
@@ -165,11 +164,6 @@ namespace UnityEngine
             if (co == null) return;
             co.done = true;
             routines.Remove(co);
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (var co in routines.Where(c => c.owner == owner).ToList()) StopCoroutine(co);
         }
 
         static void Advance(Coroutine co)
@@ -274,13 +268,11 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; }
         public bool allowSceneActivation = true;
-        public float progress { get { return isDone ? 1f : 0f; } }
     }
 
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
         public static int frameCount { get; internal set; }
     }
 }

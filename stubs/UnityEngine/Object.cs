@@ -231,8 +231,6 @@ namespace UnityEngine
             foreach (var child in go.transform.children) Collect(child.gameObject, inactive, list);
         }
 
-        public bool CompareTag(string t) { return tag == t; }
-
         public void SendMessage(string methodName, object value = null) { Engine.CallByName(this, methodName, value); }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
@@ -270,9 +268,6 @@ namespace UnityEngine
         public new string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-        public bool CompareTag(string t) { return gameObject.tag == t; }
-        public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -284,11 +279,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { Engine.StopCoroutine(routine); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this); }
         public void Invoke(string methodName, float time) { Engine.Schedule(time, () => { if (IsAlive(this)) Engine.CallOn(this, methodName, null); }); }
-        public void CancelInvoke() { }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class Transform : Component, IEnumerable
@@ -297,7 +288,6 @@ namespace UnityEngine
         Transform engineParent;
         public Vector3 localPosition;
         public Quaternion localRotation = Quaternion.identity;
-        public Vector3 localScale = Vector3.one;
 
         public Transform parent { get { return engineParent; } set { SetParent(value, true); } }
         public Transform root { get { var t = this; while (t.engineParent != null) t = t.engineParent; return t; } }
@@ -311,10 +301,6 @@ namespace UnityEngine
             set { localPosition = engineParent == null ? value : value - engineParent.position; }
         }
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-        public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public void Rotate(Vector3 euler) { localRotation = Quaternion.Euler(localRotation.eulerAngles + euler); }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
@@ -345,7 +331,6 @@ namespace UnityEngine
             engineParent.children.Insert(Math.Max(0, Math.Min(index, engineParent.children.Count)), this);
         }
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
     }
 
     public sealed class RectTransform : Transform

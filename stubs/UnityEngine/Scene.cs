@@ -76,8 +76,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static T Load<T>(string path) where T : Object { return Load(path) as T; }
     }
 
     public class TextAsset : Object

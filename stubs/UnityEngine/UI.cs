@@ -55,9 +55,7 @@ namespace UnityEngine.Events
     {
         List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
-        public int ListenerCount { get { return listeners.Count; } }
         public void Invoke() { foreach (var l in listeners.ToList()) l(); }
         object IStubCloneable.CloneStub()
         {
@@ -129,8 +127,6 @@ namespace UnityEngine.UI
     public class ScrollRect : Behaviour
     {
         public bool vertical = true;
-        public bool horizontal;
-        public RectTransform content;
     }
 
     public class LayoutGroup : Behaviour
@@ -146,7 +142,6 @@ namespace UnityEngine.UI
     public class LayoutElement : Behaviour
     {
         public float minWidth = -1f;
-        public float minHeight = -1f;
     }
 
     public class AspectRatioFitter : Behaviour

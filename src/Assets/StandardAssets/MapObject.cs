@@ -23,7 +23,6 @@ public class MapObject : MonoBehaviour
 	public eMove canMove = eMove.allowMove;
 	public bool denyRotate;			// 歩行中に進む方向を向かない
 	public Animator PlayerAnim;
-	public string chrName;
 	public bool isChr;
 
 	// 移動中の情報
@@ -50,7 +49,6 @@ public class MapObject : MonoBehaviour
 		this.objId = objId;
 		this.currentGridPosition = pos;
 		this.isChr = isChr;
-		this.chrName = chrName;
 		this.objType = objType;
 		this.objNameId = objNameId;
 		this.delSection = delSection;

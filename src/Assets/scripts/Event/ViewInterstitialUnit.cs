@@ -15,7 +15,6 @@ public class ViewInterstitialUnit
 
     private Action _onClosed;
     private Action _onCannotShow;
-    private float _waitTime;
     private InterstitialAd _ad;
 
     /// <param name="onClosed">広告が閉じたら実行</param>
@@ -24,7 +23,6 @@ public class ViewInterstitialUnit
     public ViewInterstitialUnit(Action onClosed, float wait, Action onCannotShow)
     {
         _onClosed = onClosed;
-        _waitTime = wait;
         _onCannotShow = onCannotShow;
 
         _ad = GoogleAdsScript.Instance.GetInterstitialAd();
