@@ -198,7 +198,7 @@ public class GameRuleTests : StoryTest
         DBManager.Instance.ChangeCurrentMapObjTable();
         Assert.False(Ev.eventDic.ContainsKey(1001));
         DBManager.Instance.UpdateDBEvent();
-        Assert.Equal(1, Ev.eventDic[1001].Length);
+        Assert.Equal(2, Ev.eventDic[1001].Length);
         Assert.Equal(8, Rows("SELECT * FROM CurrentEvent WHERE eventId == -110;"));
         Assert.Equal(0, Rows("SELECT * FROM CurrentMapObj WHERE objId == 1060;"));   // its delete section has passed
     }
@@ -214,7 +214,7 @@ public class GameRuleTests : StoryTest
         DataManager.LoadData.LastGameSection = 2;
         DBManager.Instance.ChangeCurrentEventTable(1001);
         Util.SaveMethod(5);
-        Assert.Equal(1, Rows("SELECT * FROM CurrentEvent WHERE eventId == 1001;"));
+        Assert.Equal(2, Rows("SELECT * FROM CurrentEvent WHERE eventId == 1001;"));
         DBManager.Instance.ReadAndCopySaveData(4);
         DBManager.Instance.ReadSaveSlotData(4);
         Assert.Equal(18, Rows("SELECT * FROM CurrentEvent WHERE eventId == 1001;"));

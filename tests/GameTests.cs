@@ -163,7 +163,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M6_TalkingToACharacterTurnsHerToThePlayerAndBack()
+    public void M6_TalkingToACharacterTurnsHerToThePlayerAndBackAndCanBeHadAgain()
     {
         Opening();
         Honoka();
@@ -174,6 +174,11 @@ public class GameTests : StoryTest
         Assert.Equal("「アヤトは東の病棟にいるよ。」", Said(Talk.normalPanel));
         TapThrough();
         Assert.Equal(2, Map.objDic[1001].rotate);
+        Assert.Equal(EventManager.eStatus.Idle, Ev.state);
+        TapGrid(0, -1);   // again, in the same visit
+        Assert.True(Talk.normalPanel.activeSelf);
+        Assert.Equal("「アヤトは東の病棟にいるよ。」", Said(Talk.normalPanel));
+        TapThrough();
         Assert.Equal(EventManager.eStatus.Idle, Ev.state);
     }
 
