@@ -183,6 +183,18 @@ public class GameTests : StoryTest
     }
 
     [Fact]
+    public void M6_ACharacterWithNoEventKeepsItsFacing()
+    {
+        Opening();
+        TapGrid(4, 0, 3f);   // map 110: Ayato talks from section 3 on
+        TapGrid(5, -3);      // (6,2), beside him
+        TapGrid(0, 1);
+        Assert.Equal(0, Me.rotate);
+        Assert.Equal(3, Map.objDic[1002].rotate);
+        Assert.Equal(EventManager.eStatus.Idle, Ev.state);
+    }
+
+    [Fact]
     public void M7_AnEntranceAutoSavesAndMovesToTheTargetMap()
     {
         Opening();

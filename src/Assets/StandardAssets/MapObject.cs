@@ -301,7 +301,7 @@ public class MapObject : MonoBehaviour
 	// 話しかけられた時：プレイヤーの方を向く
 	public void PreEvent()
 	{
-		if (!isChr) {
+		if (!isChr || !EventManager.Instance.eventDic.ContainsKey(objId)) {
 			return;
 		}
 		rotateBeforeEvent = rotate;
