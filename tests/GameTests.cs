@@ -163,7 +163,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M6_TalkingToACharacterTurnsHerToThePlayerAndBack()
+    public void M6_TalkingToACharacterTurnsHerToThePlayerAndBackAndCanBeHadAgain()
     {
         Opening();
         Honoka();
@@ -174,6 +174,23 @@ public class GameTests : StoryTest
         Assert.Equal("「アヤトは東の病棟にいるよ。」", Said(Talk.normalPanel));
         TapThrough();
         Assert.Equal(2, Map.objDic[1001].rotate);
+        Assert.Equal(EventManager.eStatus.Idle, Ev.state);
+        TapGrid(0, -1);   // again, in the same visit
+        Assert.True(Talk.normalPanel.activeSelf);
+        Assert.Equal("「アヤトは東の病棟にいるよ。」", Said(Talk.normalPanel));
+        TapThrough();
+        Assert.Equal(EventManager.eStatus.Idle, Ev.state);
+    }
+
+    [Fact]
+    public void M6_ACharacterWithNoEventKeepsItsFacing()
+    {
+        Opening();
+        TapGrid(4, 0, 3f);   // map 110: Ayato talks from section 3 on
+        TapGrid(5, -3);      // (6,2), beside him
+        TapGrid(0, 1);
+        Assert.Equal(0, Me.rotate);
+        Assert.Equal(3, Map.objDic[1002].rotate);
         Assert.Equal(EventManager.eStatus.Idle, Ev.state);
     }
 
