@@ -45,10 +45,10 @@ public abstract class TestGame : IDisposable
         Wait(7f);
     }
 
-    /// <summary>Taps until the running event is over (or the limit is reached).</summary>
+    /// <summary>Taps until the running event is over, or the game has left the Main scene (or the limit is reached).</summary>
     protected static void TapThrough(int limit = 40)
     {
-        for (int i = 0; i < limit && EventManager.Instance.state == EventManager.eStatus.Event; i++)
+        for (int i = 0; i < limit && EventManager.Instance != null && EventManager.Instance.state == EventManager.eStatus.Event; i++)
         {
             GameHost.Touch(960, 540);
             Wait(1f);

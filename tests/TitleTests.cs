@@ -179,6 +179,24 @@ public class TitleTests : TestGame
         Assert.Equal("Main", SceneManager.GetActiveScene().name);
         Assert.Equal(10000, DataManager.LoadData.LastGameSection);
         Assert.Equal(2, DataManager.LoadDataOnDLC.DLC1[1]);
+        TapThrough();
+        Wait(4f);
+
+        // back on the title, the next episode is unlocked the same way and plays through to the title
+        Assert.Equal("Start", SceneManager.GetActiveScene().name);
+        OpenSideStories();
+        GameHost.Click("EPNext");
+        Wait(0.5f);
+        GameHost.Click("RewardPanel/RewardAdPanel/LeftButton");
+        Wait(1f);
+        GameHost.Click("EPNext");
+        Wait(7f);
+        Assert.Equal(10100, DataManager.LoadData.LastGameSection);
+        Assert.Equal("「番外編　EP2」", TalkManager.Instance.normalPanel.transform.Find("Text").GetComponent<Text>().text);
+        TapThrough();
+        Wait(4f);
+        Assert.Equal("Start", SceneManager.GetActiveScene().name);
+        Assert.Equal(2, DataManager.LoadDataOnDLC.DLC1[2]);
     }
 
     [Fact]
