@@ -67,7 +67,8 @@ public static class GameHost
         var go = FindPath(path);
         // a LockPanel on the object catches the tap while it is active and its button enabled
         var lockPanel = go == null ? null : go.transform.Find("LockPanel");
-        if (lockPanel != null && lockPanel.gameObject.activeInHierarchy && lockPanel.GetComponent<Button>() != null && lockPanel.GetComponent<Button>().enabled) go = lockPanel.gameObject;
+        var lockButton = lockPanel == null ? null : lockPanel.GetComponent<Button>();
+        if (lockButton != null && lockPanel.gameObject.activeInHierarchy && lockButton.enabled) go = lockPanel.gameObject;
         var button = go == null ? null : go.GetComponent<Button>();
         if (button == null) throw new ArgumentException("no active button at " + path);
         if (button.enabled && button.interactable) button.onClick.Invoke();

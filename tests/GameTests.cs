@@ -17,7 +17,6 @@ public abstract class StoryTest : TestGame
     protected static EventManager Ev { get { return EventManager.Instance; } }
     protected static TalkManager Talk { get { return TalkManager.Instance; } }
     protected static string At(MapObject o) { return o.currentGridPosition.x + "," + o.currentGridPosition.y; }
-    protected static string Said(GameObject panel) { return panel.transform.Find("Text").GetComponent<Text>().text; }
     protected static int AdCount(string line) { return GoogleMobileAds.AdLog.Lines.Count(l => l.Contains(line)); }
 
     /// <summary>A tap dx, dy grid steps away from the player (who stands at the screen centre).</summary>

@@ -192,7 +192,7 @@ public class TitleTests : TestGame
         GameHost.Click("EPNext");
         Wait(7f);
         Assert.Equal(10100, DataManager.LoadData.LastGameSection);
-        Assert.Equal("「番外編　EP2」", TalkManager.Instance.normalPanel.transform.Find("Text").GetComponent<Text>().text);
+        Assert.Equal("「番外編　EP2」", Said(TalkManager.Instance.normalPanel));
         TapThrough();
         Wait(4f);
         Assert.Equal("Start", SceneManager.GetActiveScene().name);
