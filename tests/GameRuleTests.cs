@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TMXReader;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The rules the game scene's jobs rest on: talk commands, the event chain, layer events, saves, maps, paths, the DB.</summary>
@@ -29,6 +30,15 @@ public class GameRuleTests : StoryTest
             Assert.Equal(c[2], Said(Talk.normalPanel));
             Tap(1);
         }
+        // a first line of 150 characters or more (not JP/CH) shrinks the font once; a short one restores it
+        var text = Talk.normalPanel.transform.Find("Text").GetComponent<Text>();
+        int size = text.fontSize;
+        DataManager.LoadDataOnDLC.Language = "EN";
+        RunTalk("A:1:1:0:0:1", new string('x', 150)); Wait(3f);
+        RunTalk("A:1:1:0:0:1", new string('x', 150)); Wait(3f);
+        Assert.Equal((int)(size * 0.8f), text.fontSize);
+        RunTalk("A:1:1:0:0:1", "x"); Wait(1f);
+        Assert.Equal(size, text.fontSize);
         var panels = new[] { Talk.bigPanel, Talk.normalPanel, Talk.smallPanel, Talk.monologuePanel, Talk.subPanel };
         for (int type = 0; type < 5; type++)
         {

@@ -129,6 +129,7 @@ public class GameTests : StoryTest
     public void M4_BacklogListsTheLast100LinesAndShowsABanner()
     {
         Opening();
+        Assert.Equal(new[] { "カケル", "「頭がぼんやりする。」" }, Talk.BackLogDic[2]);   // a talk's second line
         Ev.CreateEventNodeClass(-1, 120);
         for (int i = 0; i < 120; i++) Ev.AddTalkEvent(-1, i, "N:1:1:0:0:1", "line" + i);   // not removed: runs on
         Ev.ExecuteNewEventNode(-1); Wait(10f);
@@ -378,6 +379,7 @@ public class GameTests : StoryTest
         Assert.Equal(0.5f, main.volume);
         Wait(1.5f);   // faded out and stopped
         Assert.False(sub.isPlaying);
+        Assert.Equal(0.5f, sub.volume);   // the stopped channel keeps the game volume
         Assert.Equal(-1, DataManager.LoadData.LastMusic);
         Call("UtilManager.PushOpenUI");
         Assert.Equal("MenuSE2", se.lastOneShot.name);

@@ -178,7 +178,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
     void StopBGMForFadeOut()
     {
         channel2.Stop();
-        channel2.volume = 1f;
+        channel2.volume = gameVolume;
     }
 
     /** 音量を直接変更する */

@@ -138,7 +138,7 @@ public class TalkManager : SingletonMonoBehaviour<TalkManager>
         if (currentText.Length >= 150) {
             if (!(DataManager.LoadDataOnDLC.Language==("JP") || DataManager.LoadDataOnDLC.Language==("CH")))
             {
-                currentFontSize = normalPanel.transform.Find("Text").GetComponent<Text>().fontSize;
+                if (currentFontSize == 0) currentFontSize = normalPanel.transform.Find("Text").GetComponent<Text>().fontSize;
                 normalPanel.transform.Find("Text").GetComponent<Text>().fontSize = (int)(currentFontSize * 0.8f);
             }
         }
@@ -245,6 +245,7 @@ public class TalkManager : SingletonMonoBehaviour<TalkManager>
             BalloonCallBackMethod = () => {
                 state = eStatus.Stream;
                 SetNextLine();
+                InsertTextToBackLog(fillText ? string.Empty : currentNamePanel.transform.Find("Text").GetComponent<Text>().text, bracket1 + currentText + bracket2);
                 StartCoroutine(ProgressiveViewSentence());
             };
         }
