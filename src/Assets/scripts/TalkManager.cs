@@ -174,7 +174,7 @@ public class TalkManager : SingletonMonoBehaviour<TalkManager>
     [SerializeField, Range(0.001f, 0.3f)]
     float intervalForCharacterDisplay;
     float timeUntilDisplay = 0;
-    float timeElapsed = 1f;
+    float streamStartTime = 1f;
     int lastUpdateCharacter = -1;
     int currentFontSize;
     bool callSEonNextTocuh = true;
@@ -202,7 +202,7 @@ public class TalkManager : SingletonMonoBehaviour<TalkManager>
     {
         //TextStreaming開始時の処理
         timeUntilDisplay = currentText.Length * intervalForCharacterDisplay;
-        timeElapsed = Time.time;
+        streamStartTime = Time.time;
 
         while (currentText.Length > lastUpdateCharacter) {
             //TextStreaming中にタッチされた時はTextを一気に表示して抜ける
@@ -211,7 +211,7 @@ public class TalkManager : SingletonMonoBehaviour<TalkManager>
                 break;
             }
             //表示済みの部分までTextを更新
-            int displayCharacterCount = (int)(Mathf.Clamp01((Time.time - timeElapsed) / timeUntilDisplay) * currentText.Length);
+            int displayCharacterCount = (int)(Mathf.Clamp01((Time.time - streamStartTime) / timeUntilDisplay) * currentText.Length);
             //もしCharacter数を超えたら打ち止め
             if (displayCharacterCount > currentText.Length) {
                 displayCharacterCount = currentText.Length;

@@ -165,7 +165,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
     /// <param name="SPmode">falseなら広告表示確認 / trueなら現在マップのイベントを実行</param>
     public void AddProceedEvent(int tileId, int eventOrder, int mainText, bool SPmode)
     {
-        EventNode makeProend = new EventNode(() =>
+        EventNode proceedEvent = new EventNode(() =>
         {
             runEventCount++;
             ProceedSection(mainText, tileId);
@@ -182,7 +182,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
                 ExecuteNewEventNode(-DataManager.LoadData.LastMapId);
             }
         });
-        eventDic[tileId][eventOrder] = makeProend;
+        eventDic[tileId][eventOrder] = proceedEvent;
     }
 
     /// <summary>
@@ -539,7 +539,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
         string[] valBox = trimStr.Split(new string[] { ":" }, StringSplitOptions.None);
         EventNode nEvent = new EventNode(() =>
         {
-            int EntranceUsedFlag = int.Parse(valBox[0]);
+            int objId = int.Parse(valBox[0]);
             int PositionX = int.Parse(valBox[1]);
             int PositionY = int.Parse(valBox[2]);
             string chrName = valBox[3];
@@ -549,7 +549,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
             int lessTalkF = int.Parse(valBox[7]);
             int animNum = int.Parse(valBox[8]);
             int id = int.Parse(valBox[9]);
-            SingletonMonoBehaviour<MapManager>.Instance.layer.Set(PositionX, PositionY, EntranceUsedFlag);
+            SingletonMonoBehaviour<MapManager>.Instance.layer.Set(PositionX, PositionY, objId);
             float convX = SingletonMonoBehaviour<MapManager>.Instance.ClcCoordinateX(PositionX, PositionY);
             float convY = SingletonMonoBehaviour<MapManager>.Instance.ClcCoordinateY(PositionX, PositionY);
             Vector3 targetVec3 = new Vector3(convX, convY + 1.3f, Point2.CalcZ(PositionX, PositionY));
@@ -568,14 +568,14 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
                 instance = Instantiate(loadPref, targetVec3, Quaternion.identity);
             }
             if (chrName == "nonChr" || valBox.Length >= 11)
-                instance.GetComponent<MapObject>().InitializeObj(EntranceUsedFlag, new Point2(PositionX, PositionY), false, objName, PrefabType, autoRotation, 0, moveF, lessTalkF, animNum, id);
+                instance.GetComponent<MapObject>().InitializeObj(objId, new Point2(PositionX, PositionY), false, objName, PrefabType, autoRotation, 0, moveF, lessTalkF, animNum, id);
             else
-                instance.GetComponent<MapObject>().InitializeObj(EntranceUsedFlag, new Point2(PositionX, PositionY), true, objName, 0, autoRotation, 0, moveF, lessTalkF, animNum, id);
-            if (SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(EntranceUsedFlag))
+                instance.GetComponent<MapObject>().InitializeObj(objId, new Point2(PositionX, PositionY), true, objName, 0, autoRotation, 0, moveF, lessTalkF, animNum, id);
+            if (SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(objId))
             {
-                SingletonMonoBehaviour<MapManager>.Instance.objDic.Remove(EntranceUsedFlag);
+                SingletonMonoBehaviour<MapManager>.Instance.objDic.Remove(objId);
             }
-            SingletonMonoBehaviour<MapManager>.Instance.objDic.Add(EntranceUsedFlag, instance.GetComponent<MapObject>());
+            SingletonMonoBehaviour<MapManager>.Instance.objDic.Add(objId, instance.GetComponent<MapObject>());
             runEventCount++;
 
             AdditionalRunEventNode();
@@ -808,11 +808,11 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
     public void AddLayerSetEvent(int tileId, int eventOrder, string mainText)
     {
         string trimStr = mainText.Trim();
-        string[] commandName = trimStr.Split(new string[] { ":" }, StringSplitOptions.None);
-        int posX = int.Parse(commandName[0]);
-        int posY = int.Parse(commandName[1]);
-        int setId = int.Parse(commandName[2]);
-        bool createEntranceTile = commandName.Length >= 4 ? true : false;
+        string[] valBox = trimStr.Split(new string[] { ":" }, StringSplitOptions.None);
+        int posX = int.Parse(valBox[0]);
+        int posY = int.Parse(valBox[1]);
+        int setId = int.Parse(valBox[2]);
+        bool createEntranceTile = valBox.Length >= 4 ? true : false;
         EventNode lsE = new EventNode(() =>
         {
             runEventCount++;
@@ -858,14 +858,14 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
 
     public void AddControlElevatorEvent(int tileId, int eventOrder, int mainText)
     {
-        EventNode cmisE = new EventNode(() =>
+        EventNode elevatorEvent = new EventNode(() =>
         {
             //  0~4のエレベーターステータス変更
             runEventCount++;
             SetElevatorState(mainText);
             AdditionalRunEventNode();
         });
-        eventDic[tileId][eventOrder] = cmisE;
+        eventDic[tileId][eventOrder] = elevatorEvent;
     }
 
     public void AddViewDateTextEvent(int tileId, int eventOrder, string mainText)
@@ -1861,17 +1861,17 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
 
     public IEnumerator MonitorAdInterstitialFlag(ViewInterstitialUnit unit)
     {
-        float limitTime = Time.time;
+        float startTime = Time.time;
         while (unit.loopFlag)
         {
             yield return null;
             if (unit._closeFlag)
             {
-                unit.HandleOnAdClosedForMainThrea();
+                unit.HandleOnAdClosedForMainThread();
             }
-            else if (!unit._opendFlag && (Time.time - limitTime) > 3f)
+            else if (!unit._openedFlag && (Time.time - startTime) > 3f)
             {
-                unit.HandleOnAdOpenedForMainThread();
+                unit.HandleOnAdNotOpenedForMainThread();
             }
 
         }

@@ -10,7 +10,7 @@ using GoogleMobileAds.Api;
 public class ViewInterstitialUnit
 {
     public bool loopFlag = true;    // 監視を続けるか
-    public bool _opendFlag = false; // 広告が開いた
+    public bool _openedFlag = false; // 広告が開いた
     public bool _closeFlag = false; // 広告が閉じた
 
     private Action _onClosed;
@@ -42,7 +42,7 @@ public class ViewInterstitialUnit
 
     private void HandleOnAdOpened(object sender, EventArgs args)
     {
-        _opendFlag = true;
+        _openedFlag = true;
     }
 
     private void HandleOnAdClosed(object sender, EventArgs args)
@@ -51,7 +51,7 @@ public class ViewInterstitialUnit
     }
 
     // 広告が閉じた
-    public void HandleOnAdClosedForMainThrea()
+    public void HandleOnAdClosedForMainThread()
     {
         if (!loopFlag) return;
         Finish();
@@ -61,7 +61,7 @@ public class ViewInterstitialUnit
     }
 
     // 時間内に広告が開かなかった
-    public void HandleOnAdOpenedForMainThread()
+    public void HandleOnAdNotOpenedForMainThread()
     {
         if (!loopFlag) return;
         Finish();
