@@ -89,10 +89,10 @@ public class UtilManager : SingletonMonoBehaviour<UtilManager> {
 		if(UtilManager.Instance.refresh_DB || CurrentState.IsNewGame) {
 			//イベントマネージャーを初期化
 			var db = new SqliteDatabase(ConstUtil.Game.DB_NAME, false);
-			var sqlals = "DELETE FROM CurrentMapObj WHERE 1;";
-			db.ExecuteNonQuery(sqlals);
-			sqlals = "DELETE FROM CurrentEvent WHERE 1;";
-			db.ExecuteNonQuery(sqlals);
+			var query = "DELETE FROM CurrentMapObj WHERE 1;";
+			db.ExecuteNonQuery(query);
+			query = "DELETE FROM CurrentEvent WHERE 1;";
+			db.ExecuteNonQuery(query);
 		}
 
 		//サウンドマネージャーを初期化
@@ -651,9 +651,9 @@ public class UtilManager : SingletonMonoBehaviour<UtilManager> {
 			SavePanelSlotTitle[i].GetComponent<RectTransform>().anchorMin = new Vector2(0.1f,0.5f);
 		}
 
-		int ise_interlude = 0;
+		int isInterlude = 0;
 		if(DataManager.LoadData.IsInterlude || autoSaveIsInterlude){
-			ise_interlude = 1;
+			isInterlude = 1;
 		}
 
 		DBManager.Instance.WriteSaveSlotData(i,
@@ -668,7 +668,7 @@ public class UtilManager : SingletonMonoBehaviour<UtilManager> {
 											Player.Instance.mapObject.rotate,
 											DataManager.LoadData.LastShape,
 											DataManager.LoadData.LastMusic,
-											ise_interlude,
+											isInterlude,
 											DataManager.LoadData.LastElevatorState);
 	}
 

@@ -511,7 +511,7 @@ public class DBManager : SingletonMonoBehaviour<DBManager>
 		// CurrentMapObj
 	    query = "DELETE FROM CurrentMapObj WHERE ";
         var first = true;
-        foreach(var key in SingletonMonoBehaviour<MapManager>.Instance.objDic)
+        foreach(var pair in SingletonMonoBehaviour<MapManager>.Instance.objDic)
         {
             if(first)
             {
@@ -521,7 +521,7 @@ public class DBManager : SingletonMonoBehaviour<DBManager>
             {
                 query += " OR ";
             }
-		    query += "objId == " + key.Value.objId;
+		    query += "objId == " + pair.Value.objId;
         }
         if(!first)
         {
@@ -530,15 +530,15 @@ public class DBManager : SingletonMonoBehaviour<DBManager>
 
         sqlDB.transactionStart();
 
-		foreach (var key in SingletonMonoBehaviour<MapManager>.Instance.objDic)
+		foreach (var pair in SingletonMonoBehaviour<MapManager>.Instance.objDic)
         {
-            var rotateValueTmp = key.Value.rotate;
-            if(key.Value.hasEvent)
+            var rotateValueTmp = pair.Value.rotate;
+            if(pair.Value.hasEvent)
             {
                 rotateValueTmp += 4;
             }
 
-            query = string.Format("INSERT INTO CurrentMapObj VALUES (null, {0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10});", key.Value.objId, DataManager.LoadData.LastMapId, key.Value.currentGridPosition.x, key.Value.currentGridPosition.y, key.Value.objType, key.Value.objNameId, rotateValueTmp, 0, 0, 0, key.Value.delSection);
+            query = string.Format("INSERT INTO CurrentMapObj VALUES (null, {0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10});", pair.Value.objId, DataManager.LoadData.LastMapId, pair.Value.currentGridPosition.x, pair.Value.currentGridPosition.y, pair.Value.objType, pair.Value.objNameId, rotateValueTmp, 0, 0, 0, pair.Value.delSection);
             sqlDB.ExecuteNonQueryEx(query);
         }
 

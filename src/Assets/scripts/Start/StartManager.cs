@@ -220,12 +220,12 @@ public class StartManager : SingletonMonoBehaviour<StartManager> {
 			float	underShift1 = 0.4f - shiftRatio/3.0f * 0.12f;
 
 			// 上部
-			RectTransform TopRectTransform1 = MainUI.transform.Find("TopButtonObj").GetComponent<RectTransform>();
-			TopRectTransform1.anchorMin = new Vector2( topShift1,  TopRectTransform1.anchorMin.y );
+			RectTransform TopRectTransform = MainUI.transform.Find("TopButtonObj").GetComponent<RectTransform>();
+			TopRectTransform.anchorMin = new Vector2( topShift1,  TopRectTransform.anchorMin.y );
 
 			// 下部
-			RectTransform TopRectTransform2 = MainUI.transform.Find("MapUnderLine").GetComponent<RectTransform>();
-			TopRectTransform2.anchorMin = new Vector2( underShift1,  TopRectTransform2.anchorMin.y );
+			RectTransform UnderRectTransform = MainUI.transform.Find("MapUnderLine").GetComponent<RectTransform>();
+			UnderRectTransform.anchorMin = new Vector2( underShift1,  UnderRectTransform.anchorMin.y );
 		}
 	}
 
