@@ -41,37 +41,37 @@ public class GetTouchPoint : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
         targetPosEquation2 = Mathf.RoundToInt(targetPosEquation2);
         targetPosEquation1 = Mathf.RoundToInt(targetPosEquation1);
 
-        StartCoroutine(LightCousor2(targetPosEquation2, targetPosEquation1));
+        StartCoroutine(LightCursor(targetPosEquation2, targetPosEquation1));
 
         SingletonMonoBehaviour<Player>.Instance.PlayerMove(new Point2((int)targetPosEquation2, (int)targetPosEquation1));
     }
 
-    IEnumerator LightCousor2(float x, float y)
+    IEnumerator LightCursor(float x, float y)
     {
         Point2 point = SingletonMonoBehaviour<Player>.Instance.mapObject.currentGridPosition;
-        Point2 gPoint = new Point2((int)x + (int)point.x, (int)y + (int)point.y);
-        float cousorX, cousorY;
-        cousorX = -gPoint.y * 1.72f + gPoint.x * 1.72f;
-        cousorY = -gPoint.y * 1f - gPoint.x * 1f;
-        Vector2 cousorPosition = new Vector2(cousorX, cousorY);
+        Point2 gPoint = new Point2((int)x + point.x, (int)y + point.y);
+        float cursorX, cursorY;
+        cursorX = -gPoint.y * 1.72f + gPoint.x * 1.72f;
+        cursorY = -gPoint.y * 1f - gPoint.x * 1f;
+        Vector2 cursorPosition = new Vector2(cursorX, cursorY);
         int massId = SingletonMonoBehaviour<MapManager>.Instance.LayerGetOnMapManager(gPoint);
         if (massId == 0)
         {
-            GameObject g = (GameObject)Instantiate(SingletonMonoBehaviour<MapManager>.Instance.selectHex, cousorPosition, Quaternion.identity);
+            GameObject g = Instantiate(SingletonMonoBehaviour<MapManager>.Instance.selectHex, cursorPosition, Quaternion.identity);
             g.tag = "destroy";
             yield return new WaitForSeconds(1f);
             Destroy(g);
         }
         else if (massId >= 100)
         {
-            GameObject g = (GameObject)Instantiate(SingletonMonoBehaviour<MapManager>.Instance.selectHex3, cousorPosition, Quaternion.identity);
+            GameObject g = Instantiate(SingletonMonoBehaviour<MapManager>.Instance.selectHex3, cursorPosition, Quaternion.identity);
             g.tag = "destroy";
             yield return new WaitForSeconds(1f);
             Destroy(g);
         }
         else
         {
-            GameObject g = (GameObject)Instantiate(SingletonMonoBehaviour<MapManager>.Instance.selectHex2, cousorPosition, Quaternion.identity);
+            GameObject g = Instantiate(SingletonMonoBehaviour<MapManager>.Instance.selectHex2, cursorPosition, Quaternion.identity);
             g.tag = "destroy";
             yield return new WaitForSeconds(1f);
             Destroy(g);

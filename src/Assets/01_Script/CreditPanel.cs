@@ -44,7 +44,7 @@ public class CreditPanel : MonoBehaviour
         }
     }
 
-    public IEnumerator FlowCreditPanelCroutine(System.Action nextEvent)
+    public IEnumerator FlowCreditPanelCoroutine(System.Action nextEvent)
     {
         _nextEvent = nextEvent;
 

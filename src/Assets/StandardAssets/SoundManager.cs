@@ -42,8 +42,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 
 	public void ButtonSE(int NoOfSE = 0)
 	{
-		AudioClip SEsource = MenuSE[NoOfSE];
-		SEAudioSource.PlayOneShot(SEsource);
+		SEAudioSource.PlayOneShot(MenuSE[NoOfSE]);
 	}
 	public void Soundeffect(int NoOfSE)
 	{
@@ -72,12 +71,12 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 
 
     /** BGMを出力する */
-    public void StartBGM(int NoOfSE, float time = 0f,bool withoutPlaying = false)
+    public void StartBGM(int NoOfBGM, float time = 0f,bool withoutPlaying = false)
     {
         //スタックに格納
         if (!withoutPlaying)
         {
-            DataManager.LoadData.LastMusic = NoOfSE;
+            DataManager.LoadData.LastMusic = NoOfBGM;
         }
 
 
@@ -85,7 +84,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
         if (!playBGM)
         {
             //再生開始
-            channel1.clip = BGM[NoOfSE];
+            channel1.clip = BGM[NoOfBGM];
             channel1.time = time;
             channel1.Play();
             playBGM = true;
@@ -95,7 +94,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
             ChangeChannel();
 
             //再生開始
-            channel1.clip = BGM[NoOfSE];
+            channel1.clip = BGM[NoOfBGM];
             channel1.time = time;
             float crossTime = 1.0f;
             StartCoroutine(CrossBGM(crossTime));
@@ -192,12 +191,12 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
     }
 
     /** 音量を滑らかに変更する */
-    public void FadeVolume(float toVolume, float time, float forVolume = -1)
+    public void FadeVolume(float toVolume, float time, float fromVolume = -1)
     {
         //引数無指定なら最後の音量を保持
-        if (forVolume == -1)
+        if (fromVolume == -1)
         {
-            forVolume = gameVolume;
+            fromVolume = gameVolume;
         }
 
         //保存
@@ -205,7 +204,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 
         //iTweenで徐々に変更
         iTween.ValueTo(gameObject, iTween.Hash(
-            "from", forVolume,
+            "from", fromVolume,
             "to", toVolume,
             "time", time,
             "easeType", "linear",

@@ -1553,7 +1553,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
                 Destroy(CreditPanelIns);
                 CreditPanelIns = null;
             });
-            StartCoroutine(CreditPanelIns.GetComponent<CreditPanel>().FlowCreditPanelCroutine(() =>
+            StartCoroutine(CreditPanelIns.GetComponent<CreditPanel>().FlowCreditPanelCoroutine(() =>
             {
                 StartCoroutine(IdleForNextTouchEvent(0.0f));//タップの瞬間によるポーズの解除を防ぐ。
                 CreditPanelIns.GetComponent<Image>().raycastTarget = false;

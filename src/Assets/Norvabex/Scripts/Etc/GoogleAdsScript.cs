@@ -57,7 +57,7 @@ public class GoogleAdsScript : SingletonMonoBehaviour<GoogleAdsScript>
     BannerView bannerView;
 
     //UnityAds
-    string AndoroidUnityAdsGameId = "YOUR_ANDROID_UNITY_ADS_GAME_ID";
+    string AndroidUnityAdsGameId = "YOUR_ANDROID_UNITY_ADS_GAME_ID";
     string IOSUnityAdsGameId = "YOUR_IOS_UNITY_ADS_GAME_ID";
     public string UnityPlacementId_video = "video";
     public string UnityPlacementId_reward = "rewardedVideo";
@@ -242,9 +242,9 @@ public class GoogleAdsScript : SingletonMonoBehaviour<GoogleAdsScript>
     #endregion
 
     #region AdmobNativeAds
-    public void RequestAdmobNativeAds(GameObject originOgj = null, bool originStartSceneAds = true)
+    public void RequestAdmobNativeAds(GameObject originObj = null, bool originStartSceneAds = true)
     {
-        admobNativeTargetObj = originOgj;
+        admobNativeTargetObj = originObj;
         appAdmobInstallAdSuccessed = false;
         StartSceneAds = originStartSceneAds;
 
@@ -328,8 +328,8 @@ public class GoogleAdsScript : SingletonMonoBehaviour<GoogleAdsScript>
             }
 
             GameObject logo = admobNativeTargetObj.transform.Find("AdChoicesLogo").gameObject;
-            Texture2D logoTexure = appAdmobInstallAd.GetAdChoicesLogoTexture();
-            logo.GetComponent<Image>().sprite = Sprite.Create(logoTexure, new Rect(0, 0, logoTexure.width, logoTexure.height), Vector2.zero);
+            Texture2D logoTexture = appAdmobInstallAd.GetAdChoicesLogoTexture();
+            logo.GetComponent<Image>().sprite = Sprite.Create(logoTexture, new Rect(0, 0, logoTexture.width, logoTexture.height), Vector2.zero);
             if (!appAdmobInstallAd.RegisterAdChoicesLogoGameObject(logo))
             {
                 appAdmobInstallAdSuccessed = false;
@@ -402,22 +402,22 @@ public class GoogleAdsScript : SingletonMonoBehaviour<GoogleAdsScript>
 
         textGen.Populate(value, tgs);
 
-        int teragetLengh = textGen.characterCountVisible;
-        string processg = value;
-        if (value.Length > teragetLengh)
+        int targetLength = textGen.characterCountVisible;
+        string processed = value;
+        if (value.Length > targetLength)
         {
-            if (teragetLengh - 3 < 1)
+            if (targetLength - 3 < 1)
             {
-                processg = "...";
+                processed = "...";
             }
             else
             {
-                processg = value.Substring(0, teragetLengh - 3);
-                processg += "...";
+                processed = value.Substring(0, targetLength - 3);
+                processed += "...";
             }
         }
 
-        textComponent.text = processg;
+        textComponent.text = processed;
         return;
     }
     #endregion
@@ -469,7 +469,7 @@ public class GoogleAdsScript : SingletonMonoBehaviour<GoogleAdsScript>
         {
             if (Application.platform == RuntimePlatform.Android)
             {
-                Advertisement.Initialize(AndoroidUnityAdsGameId);
+                Advertisement.Initialize(AndroidUnityAdsGameId);
             }
             else if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
