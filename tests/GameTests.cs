@@ -63,11 +63,11 @@ public abstract class StoryTest : TestGame
     protected static void Ayato() { TapGrid(5, -2, 3f); TapThrough(); }
 }
 
-/// <summary>The game scene's jobs M1–M18, played through the host.</summary>
+/// <summary>The game scene's jobs, played through the host.</summary>
 public class GameTests : StoryTest
 {
     [Fact]
-    public void M1_NewGameBuildsMap109AndStartsItsOpeningEvent()
+    public void NewGameBuildsMap109AndStartsItsOpeningEvent()
     {
         NewGame();
         Assert.Equal("Main", SceneManager.GetActiveScene().name);
@@ -85,7 +85,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M2_EveryEventTypeRunsAndHandsOn()
+    public void EveryEventTypeRunsAndHandsOn()
     {
         var db = new SqliteDatabase(ConstUtil.Game.ORIGIN_DB_NAME);
         Assert.Equal(34, db.ExecuteQuery("SELECT DISTINCT eventType FROM EventFlow WHERE gameSection <= 5;").Rows.Count);
@@ -105,7 +105,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M3_DialogueStreamsCompletesOnTapAndHandsOn()
+    public void DialogueStreamsCompletesOnTapAndHandsOn()
     {
         NewGame();
         Assert.Equal("「……ここは、古井戸？」", Said(Talk.normalPanel));
@@ -126,7 +126,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M4_BacklogListsTheLast100LinesAndShowsABanner()
+    public void BacklogListsTheLast100LinesAndShowsABanner()
     {
         Opening();
         Assert.Equal(new[] { "カケル", "「頭がぼんやりする。」" }, Talk.BackLogDic[2]);   // a talk's second line
@@ -148,7 +148,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M5_TouchWalksAroundWallsAndRefusesThem()
+    public void TouchWalksAroundWallsAndRefusesThem()
     {
         Opening();
         TapGrid(1, 1);
@@ -163,7 +163,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M6_TalkingToACharacterTurnsHerToThePlayerAndBackAndCanBeHadAgain()
+    public void TalkingToACharacterTurnsHerToThePlayerAndBackAndCanBeHadAgain()
     {
         Opening();
         Honoka();
@@ -183,7 +183,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M6_ACharacterWithNoEventKeepsItsFacing()
+    public void ACharacterWithNoEventKeepsItsFacing()
     {
         Opening();
         TapGrid(4, 0, 3f);   // map 110: Ayato talks from section 3 on
@@ -195,7 +195,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M7_AnEntranceAutoSavesAndMovesToTheTargetMap()
+    public void AnEntranceAutoSavesAndMovesToTheTargetMap()
     {
         Opening();
         TapGrid(4, 0, 3f);
@@ -212,7 +212,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M8_ElevatorOpensTheFloorPanelAndMoves()
+    public void ElevatorOpensTheFloorPanelAndMoves()
     {
         Opening();
         TapGrid(4, 0, 3f);
@@ -226,7 +226,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M9_SaveWritesTheSlotAndShowsAnInterstitial()
+    public void SaveWritesTheSlotAndShowsAnInterstitial()
     {
         Opening();
         int ads = AdCount("interstitial shown");
@@ -244,7 +244,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M10_LoadRefusesAnEmptySlotAndReloadsASavedOne()
+    public void LoadRefusesAnEmptySlotAndReloadsASavedOne()
     {
         Opening();
         OpenSlot("Save", 0);
@@ -265,7 +265,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M11_SideStoryEndsBackAtTheTitleFromTheMenu()
+    public void SideStoryEndsBackAtTheTitleFromTheMenu()
     {
         DataManager.LoadDataOnDLC.DLC1[1] = 1;   // EP1 unlocked
         DataManager.SaveCurrentData();
@@ -282,7 +282,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M12_ChapterTitleCallSavesOnOKAndGoesOn()
+    public void ChapterTitleCallSavesOnOKAndGoesOn()
     {
         Opening();
         Honoka();
@@ -303,7 +303,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M13_CancelledTitleCallLeadsToTheAdSkipDialogs()
+    public void CancelledTitleCallLeadsToTheAdSkipDialogs()
     {
         Opening();
         Honoka();
@@ -325,7 +325,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M14_EndingMarksTheClearRollsTheCreditsAndReturnsToTheTitle()
+    public void EndingMarksTheClearRollsTheCreditsAndReturnsToTheTitle()
     {
         Opening(); Honoka(); EnterWard(); ThroughPrompts(); Ayato();
         TapGrid(2, 2);   // Kanna
@@ -342,7 +342,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M15_ShareTakesAScreenshotAndSharesIt()
+    public void ShareTakesAScreenshotAndSharesIt()
     {
         Opening();
         Call("UtilManager.PushShareGameButton"); Wait(1f);
@@ -352,7 +352,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M16_SoundEventsCrossFadeStopAndPlayEffects()
+    public void SoundEventsCrossFadeStopAndPlayEffects()
     {
         NewGame();
         var sound = SoundManager.Instance;
@@ -386,7 +386,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M17_ScreenFittingAndLocalisedPartsFollowScreenPlatformAndLanguage()
+    public void ScreenFittingAndLocalisedPartsFollowScreenPlatformAndLanguage()
     {
         try
         {
@@ -407,7 +407,7 @@ public class GameTests : StoryTest
     }
 
     [Fact]
-    public void M18_AdsFillTheNativePanelAndInterstitialUnitsCallBack()
+    public void AdsFillTheNativePanelAndInterstitialUnitsCallBack()
     {
         NewGame();
         Assert.Equal("Ad headline", AdmobNativeAds2.Instance.targetObj.transform.Find("MainText").GetComponent<Text>().text);

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The title scene's jobs T1–T13, played through the host as a user would.</summary>
+/// <summary>The title scene's jobs, played through the host as a user would.</summary>
 public class TitleTests : TestGame
 {
     public TitleTests()
@@ -38,7 +38,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T1_TitleOpensWithSavedStateSlotsFontsAndMusic()
+    public void TitleOpensWithSavedStateSlotsFontsAndMusic()
     {
         Assert.Equal("7年後で待ってる", TextAt("MainUI/TitleText"));
         Assert.Equal("no data", TextAt("LoadPanel/Slot0/Title"));
@@ -56,7 +56,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T2_NewGameFadesIntoTheOpeningEventOnMap109()
+    public void NewGameFadesIntoTheOpeningEventOnMap109()
     {
         Call("StartManager.PushStartGame");
         Assert.Equal("FadeOut_Black", Title.stagingObj.triggers.Last());
@@ -69,7 +69,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T3_ContinueLoadsTheSavedSlotAndIgnoresAnEmptyOne()
+    public void ContinueLoadsTheSavedSlotAndIgnoresAnEmptyOne()
     {
         NewGame();
         TapThrough();
@@ -97,7 +97,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T4_PanelsOpenAndCloseAndAPressWhileOneMovesIsIgnored()
+    public void PanelsOpenAndCloseAndAPressWhileOneMovesIsIgnored()
     {
         var ui = Title.MainUI.GetComponent<Animator>();
         Call("StartManager.PushOpenMenuPanel");
@@ -141,7 +141,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T5_SoundModeShowsTheTrackAndPlaysIt()
+    public void SoundModeShowsTheTrackAndPlaysIt()
     {
         OpenSideStories();
         Call("StartManager.PushOpenSoundMode");
@@ -155,7 +155,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T6_ALockedEpisodeIsUnlockedByTheRewardAdAndPlayed()
+    public void ALockedEpisodeIsUnlockedByTheRewardAdAndPlayed()
     {
         OpenSideStories();
         GameHost.Click("EP20");
@@ -200,7 +200,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T7_PurchasesShowPricesAnswerUnpaidAndNeedTheNetwork()
+    public void PurchasesShowPricesAnswerUnpaidAndNeedTheNetwork()
     {
         OpenSideStories();
         Call("StartManager.PushOpenChargePanel", 0);
@@ -246,7 +246,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T8_AfterAClearTheEnjoyedAnswerLeadsToTheStoreReview()
+    public void AfterAClearTheEnjoyedAnswerLeadsToTheStoreReview()
     {
         DBManager.Instance.WriteGameState(0, 1);
         Restart();
@@ -264,7 +264,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T8_TheNotEnjoyedAnswerOpensAFeedbackMailWithTheDeviceData()
+    public void TheNotEnjoyedAnswerOpensAFeedbackMailWithTheDeviceData()
     {
         DBManager.Instance.WriteGameState(0, 1);
         Restart();
@@ -282,7 +282,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T9_ClearGameAfterTheConfirmReloadsTheTitleWithSideStories()
+    public void ClearGameAfterTheConfirmReloadsTheTitleWithSideStories()
     {
         Call("StartManager.PushOpenMenuPanel");
         Wait(1f);
@@ -299,7 +299,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T10_ChangedLanguageReloadsTheTitleAndIsKeptAfterARestart()
+    public void ChangedLanguageReloadsTheTitleAndIsKeptAfterARestart()
     {
         Call("StartManager.PushOpenMenuPanel");
         Wait(1f);
@@ -315,7 +315,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T11_SharingTakesAScreenshotAndToastsTheResult()
+    public void SharingTakesAScreenshotAndToastsTheResult()
     {
         Call("StartManager.PushTwitterShareButton");
         Wait(1f);
@@ -337,7 +337,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T12_CreditsShowTheLanguagesElementsAndTheirButtonClosesThem()
+    public void CreditsShowTheLanguagesElementsAndTheirButtonClosesThem()
     {
         Call("StartManager.PushOpneCreditButton");
         Wait(0.5f);
@@ -350,7 +350,7 @@ public class TitleTests : TestGame
     }
 
     [Fact]
-    public void T13_ACoinAtStartIsSpentOnEpisode20WithANotice()
+    public void ACoinAtStartIsSpentOnEpisode20WithANotice()
     {
         DBManager.Instance.WriteGameState(1, 1);
         Restart();
