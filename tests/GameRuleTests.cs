@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The rules the game scene's jobs rest on: talk commands, the event chain, layer events, saves, maps, paths, the DB.</summary>
+/// <summary>The rules the game scene rests on: talk commands, the event chain, layer events, saves, maps, paths, the DB.</summary>
 public class GameRuleTests : StoryTest
 {
     static void RunTalk(string command, string text)

@@ -63,7 +63,7 @@ public abstract class StoryTest : TestGame
     protected static void Ayato() { TapGrid(5, -2, 3f); TapThrough(); }
 }
 
-/// <summary>The game scene's jobs, played through the host.</summary>
+/// <summary>What the game scene does, played through the host.</summary>
 public class GameTests : StoryTest
 {
     [Fact]

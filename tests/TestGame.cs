@@ -39,8 +39,6 @@ public abstract class TestGame : IDisposable
     /// <summary>The text a talk panel shows.</summary>
     protected static string Said(GameObject panel) { return panel.transform.Find("Text").GetComponent<Text>().text; }
 
-    protected static Animator AnimatorAt(string path) { return GameHost.FindPath(path).GetComponent<Animator>(); }
-
     /// <summary>New game from the title: the Main scene with the opening event running.</summary>
     protected static void NewGame()
     {

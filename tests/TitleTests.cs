@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The title scene's jobs, played through the host as a user would.</summary>
+/// <summary>What the title scene does, played through the host as a user would.</summary>
 public class TitleTests : TestGame
 {
     public TitleTests()
@@ -366,7 +366,7 @@ public class TitleTests : TestGame
         Assert.False(Title.ReviewMenu.gameObject.activeSelf);
     }
 
-    // ---------- the rules these jobs rest on ----------
+    // ---------- the rules these rest on ----------
 
     /// <summary>Sets these DLC1 entries, saves and restarts the title.</summary>
     void RestartWith(int value, params int[] episodes)

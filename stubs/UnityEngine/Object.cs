@@ -89,7 +89,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(src.name, false);
+            var go = new GameObject(src.name);
             go.tag = src.tag;
             go.layer = src.layer;
             go.activeSelf = src.activeSelf;
@@ -167,8 +167,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, true) { }
-        internal GameObject(string name, bool awake)
+        public GameObject(string name)
         {
             this.name = name;
             activeSelf = true;
