@@ -78,6 +78,19 @@ public class GameRuleTests : StoryTest
         Assert.Equal(EventManager.eStatus.Idle, Ev.state);
         Ev.ExecuteNewEventNode(-9999);   // no such event
         Assert.Equal(EventManager.eStatus.Idle, Ev.state);
+        // nodes for an object that is not on this map are passed over
+        Ev.CreateEventNodeClass(-1, 7);
+        Ev.AddRotateEvent(-1, 0, "4242:1");
+        Ev.AddMoveEvent(-1, 1, "4242:1:0:1", 0, true);
+        Ev.AddMoveEvent(-1, 2, "4242:5:5:1", 2);
+        Ev.AddBalloonAnimEvent(-1, 3, "4242:0:0.1");
+        Ev.AddMotionAnimEvent(-1, 4, "4242:1");
+        Ev.AddExtraMoveEvent(-1, 5, "4242:1:0:0.1");
+        Ev.AddRotateEvent(-1, 6, "1000:3");
+        Ev.ExecuteNewEventNode(-1);
+        Wait(0.5f);
+        Assert.Equal(3, Me.rotate);
+        Assert.Equal(EventManager.eStatus.Idle, Ev.state);
     }
 
     [Fact]

@@ -309,6 +309,14 @@ public class TitleTests : TestGame
         Call("StartManager.ChangeLanguage", "EN");
         Wait(4f);
         Assert.Equal("7 Years From Now", TextAt("MainUI/TitleText"));
+        SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.Error;
+        try
+        {
+            Call("StartManager.PushTwitterShareButton");
+            Wait(1f);
+        }
+        finally { SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.Success; }
+        Assert.Equal("Failed", NativeMessenger.Toasts.Last());
         Restart();
         Assert.Equal("EN", DataManager.LoadDataOnDLC.Language);
         Assert.Equal("7 Years From Now", TextAt("MainUI/TitleText"));

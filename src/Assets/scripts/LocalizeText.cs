@@ -60,6 +60,7 @@ namespace ConstUtil
 
             Share.SNSBody = "7 years ago, I lost my memories... But there is one promise I can never forget--";
             Share.Success = "Successfully Shared";
+            Share.Error = "Failed";
             Share.ErrorAuth = "Authentication Failed";
 
             Error.NetworkError = "Please connect to the network";

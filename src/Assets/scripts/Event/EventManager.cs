@@ -207,7 +207,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
 
         EventNode moveEvent = new EventNode(() =>
         {
-            Point2 target;
+            Point2 target = new Point2();
             if (!relative)//絶対移動
                 target = new Point2(posX, posY);
             else
@@ -216,7 +216,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
                 {
                     target = SingletonMonoBehaviour<Player>.Instance.mapObject.RelativePoint(posX, posY);
                 }
-                else
+                else if (SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0])))
                 {
                     target = SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].RelativePoint(posX, posY);
                 }
@@ -284,7 +284,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
             }
             else
             {
-                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { return; }
+                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { if (SPmode == 0 || SPmode == 2) { AdditionalRunEventNode(); } return; }
                 SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].moveSpeed = float.Parse(valBox[3]);
                 SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].canMove = MapObject.eMove.allowMove;
                 if (SPmode == 2 || SPmode == 3)
@@ -429,7 +429,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
             }
             else
             {
-                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { return; }
+                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { AdditionalRunEventNode(); return; }
                 if (!relative)
                 {
                     SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].RotationObj2(int.Parse(valBox[1]));
@@ -462,7 +462,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
             }
             else
             {
-                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { return; }
+                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { AdditionalRunEventNode(); return; }
                 StartCoroutine(SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].BalloonAnimation(int.Parse(valBox[1]), float.Parse(valBox[2])));
             }
             AdditionalRunEventNode();
@@ -751,7 +751,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
             }
             else
             {
-                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { return; }
+                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { AdditionalRunEventNode(); return; }
                 SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].motionAnimation(int.Parse(valBox[1]));
             }
             AdditionalRunEventNode();
@@ -779,7 +779,7 @@ public class EventManager : SingletonMonoBehaviour<EventManager>
             }
             else
             {
-                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { return; }
+                if (!SingletonMonoBehaviour<MapManager>.Instance.objDic.ContainsKey(int.Parse(valBox[0]))) { AdditionalRunEventNode(); return; }
                 targetobj = SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].gameObject;
                 emX = SingletonMonoBehaviour<MapManager>.Instance.ClcCoordinateX(SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].currentGridPosition.x, SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].currentGridPosition.y) + float.Parse(valBox[1]);
                 emY = SingletonMonoBehaviour<MapManager>.Instance.ClcCoordinateY(SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].currentGridPosition.x, SingletonMonoBehaviour<MapManager>.Instance.objDic[int.Parse(valBox[0])].currentGridPosition.y) + 1.3f + float.Parse(valBox[2]);
