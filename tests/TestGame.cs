@@ -16,6 +16,7 @@ public abstract class TestGame : IDisposable
     {
         Debug.Quiet = true;
         UnityEngine.Purchasing.UnityPurchasing.TestPaysPurchases = false;
+        SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.Success;
         GameHost.Start(Data, platform);
     }
 

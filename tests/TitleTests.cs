@@ -310,12 +310,8 @@ public class TitleTests : TestGame
         Wait(4f);
         Assert.Equal("7 Years From Now", TextAt("MainUI/TitleText"));
         SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.Error;
-        try
-        {
-            Call("StartManager.PushTwitterShareButton");
-            Wait(1f);
-        }
-        finally { SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.Success; }
+        Call("StartManager.PushTwitterShareButton");
+        Wait(1f);
         Assert.Equal("Failed", NativeMessenger.Toasts.Last());
         Restart();
         Assert.Equal("EN", DataManager.LoadDataOnDLC.Language);
@@ -331,12 +327,8 @@ public class TitleTests : TestGame
         Assert.Contains("Android:" + ConstUtil.Game.APP_ARD_URL, SWorker.SocialWorker.Posts.Last());
         Assert.Equal(ConstUtil.Share.Success, NativeMessenger.Toasts.Last());
         SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.NotAvailable;
-        try
-        {
-            Call("StartManager.PushTwitterShareButton");
-            Wait(1f);
-        }
-        finally { SWorker.SocialWorker.TestResult = SWorker.SocialWorkerResult.Success; }
+        Call("StartManager.PushTwitterShareButton");
+        Wait(1f);
         Assert.Equal(ConstUtil.Share.ErrorAuth, NativeMessenger.Toasts.Last());
 
         Call("StartManager.PushOtherShareButton");
